@@ -1,0 +1,16 @@
+using R_MES.NG.Models.RMES;
+using System;
+
+namespace R_MES.NG.Models.ERP.Filter
+{
+    /// <summary>
+    /// Movement filter; type uses the production-side serial/lot type, not the accounting one.
+    /// </summary>
+    public class SeriLotHareketiOptions
+    {
+        public SeriLotTuru? Tur { get; set; }
+        public string Kod { get; set; }
+        public DateTime? TarihIlk { get;set; }
+        public DateTime? TarihSon { get;set; }
+    }
+}

@@ -1,0 +1,15 @@
+using System;
+
+namespace Logo.Core.Extensions
+{
+    public static class Int32Extensions
+    {
+        public static TimeSpan ToLogoTime(this Int32 time)
+        {
+            int days = time / 16777216;
+            int hours = (time % 16777216 / 65536);
+            int minutes = (time % 16777216 % 65536 / 256);
+            return new TimeSpan(days, hours, minutes);
+        }
+    }
+}

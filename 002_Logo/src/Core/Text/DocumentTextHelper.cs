@@ -1,0 +1,121 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
+
+namespace Logo.Core.Text
+{
+    /// <summary>
+    /// Belge metin yardimcisi.
+    /// </summary>
+    public class DocumentTextHelper
+    {
+        /// <summary>
+        /// String ifadeyi BIDA formatindaki byte dizisine donusturur.
+        /// </summary>
+        /// <param name="data">BIDA formatina donusecek string ifade.</param>
+        /// <param name="maximumLineLength">Maksimum satir uzunlugu.</param>
+        public byte[] GetBytes(string data, byte maximumLineLength = 50)
+        {
+            // A length of 0 is refused because each section's length must fit in one byte and must
+            // be at least 1.
+            Check.Range(maximumLineLength, nameof(maximumLineLength), (byte)1, byte.MaxValue);
+
+            return GetBytes(data, Environment.NewLine.ToCharArray(), Encoding.UTF8, maximumLineLength);
+        }
+
+        /// <summary>
+        /// String ifadeyi BIDA formatindaki byte dizisine donusturur.
+        /// </summary>
+        /// <param name="data">BIDA formatina donusecek string ifade.</param>
+        /// <param name="newLineChars">Satir sonu karakterleri.</param>
+        /// <param name="encoding">Byte dizisi kodlamasi.</param>
+        /// <param name="maximumLineLength">Maksimum satir uzunlugu.</param>
+        public byte[] GetBytes(string data, char[] newLineChars, Encoding encoding, byte maximumLineLength)
+        {
+            Check.NotNull(data, nameof(data));
+            Check.NotNull(newLineChars, nameof(newLineChars));
+            Check.NotNull(encoding, nameof(encoding));
+            Check.Range(maximumLineLength, nameof(maximumLineLength), (byte)1, byte.MaxValue);
+
+            // Empty lines are dropped, so blank lines do not survive a round trip through GetBytes
+            // and GetString.
+            var lines = data.Split(newLineChars, StringSplitOptions.RemoveEmptyEntries);
+
+            using (var stream = new MemoryStream())
+            {
+                foreach (var line in lines)
+                {
+                    // Each line is cut into sections of up to maximumLineLength characters. A
+                    // 120-character line at 50 becomes sections of 50, 50 and 20.
+                    for (int i = 0; i < line.Length;)
+                    {
+                        // The prefix counts characters, not encoded bytes, so with UTF-8 a section
+                        // holding non-ASCII letters takes more bytes than its prefix says.
+                        var section = (byte)Math.Min(line.Length - i, maximumLineLength);
+
+                        // A one-byte length prefix comes before each section; nothing marks where
+                        // one line ends and the next begins.
+                        stream.WriteByte(section);
+
+                        var sectionBytes = encoding.GetBytes(line.Substring(i, section));
+                        stream.Write(sectionBytes, 0, sectionBytes.Length);
+
+                        i += section;
+                    }
+                }
+
+                return stream.ToArray();
+            }
+        }
+
+        /// <summary>
+        /// BIDA formatindaki byte dizisini string ifadeye donusturur.
+        /// </summary>
+        /// <param name="data">String ifadeye donusecek byte dizisi.</param>
+        public string GetString(byte[] data)
+        {
+            Check.NotNull(data, nameof(data));
+
+            return GetString(data, Environment.NewLine.ToCharArray(), Encoding.UTF8);
+        }
+
+        /// <summary>
+        /// BIDA formatindaki byte dizisini string ifadeye donusturur.
+        /// </summary>
+        /// <param name="data">String ifadeye donusecek byte dizisi.</param>
+        /// <param name="newLineChars">Satir sonu karakterleri.</param>
+        /// <param name="encoding">Byte dizisi kodlamasi.</param>
+        public string GetString(byte[] data, char[] newLineChars, Encoding encoding)
+        {
+            Check.NotNull(data, nameof(data));
+            Check.NotNull(newLineChars, nameof(newLineChars));
+            Check.NotNull(encoding, nameof(encoding));
+
+            var lines = new List<string>();
+
+            // The reader treats each prefix as a byte count, while the writer records a character
+            // count; the two agree only when every character encodes to one byte.
+            for (int i = 0; i < data.Length;)
+            {
+                var line = data[i++];
+
+                // A zero prefix is skipped as an empty section.
+                if (line != 0)
+                {
+                    var section = new byte[line];
+                    // A prefix pointing past the end of the data makes Array.Copy throw.
+                    Array.Copy(data, i, section, 0, line);
+
+                    lines.Add(encoding.GetString(section));
+
+                    i += line;
+                }
+            }
+
+            // Every section becomes its own line here, so a long line split on write comes back as
+            // several lines.
+            return string.Join(string.Join(string.Empty, newLineChars), lines);
+        }
+    }
+}

@@ -1,0 +1,80 @@
+using System.Collections.Generic;
+
+namespace Logo.Core.Text
+{
+    /// <summary>
+    /// Metin yardimcisi.
+    /// </summary>
+    public class TextHelper
+    {
+        /// <summary>
+        /// Verilen metini arttirir.
+        /// </summary>
+        /// <param name="text">Arttirilacak olan metin.</param>
+        public string IncrementText(string text)
+        {
+            Check.NotNull(text, nameof(text));
+
+            // These characters wrap around to the start of their range and carry into the next
+            // position to the left.
+            var map1 = new Dictionary<char, char>
+            {
+                { 'Z', 'A' },
+                { 'z', 'a' },
+                { '9', '0' }
+            };
+
+            var map2 = new Dictionary<char, char>
+            {
+                { 'Ç', 'D' },
+                { 'Ğ', 'H' },
+                { 'I', 'İ' },
+                { 'Ö', 'P' },
+                { 'Ş', 'T' },
+                { 'Ü', 'V' },
+                { 'ç', 'd' },
+                { 'ğ', 'h' },
+                { 'ı', 'i' },
+                { 'ö', 'p' },
+                { 'ş', 't' },
+                { 'ü', 'v' }
+            };
+
+            var increment = false;
+            var incrementText = string.Empty;
+
+            // The text is walked from right to left. Once one character has been bumped, every
+            // character to its left is copied unchanged.
+            for (int i = text.Length - 1; i >= 0; i--)
+            {
+                var ch = text[i];
+
+                if (increment)
+                {
+                    incrementText = $"{ch}{incrementText}";
+                }
+                else if (map1.ContainsKey(ch))
+                {
+                    // Wrapping sets no increment flag, so the carry moves on to the left. "A9"
+                    // becomes "B0", and "ZZ" becomes "AA" with no extra digit added.
+                    incrementText = $"{map1[ch]}{incrementText}";
+                }
+                else if (map2.ContainsKey(ch))
+                {
+                    incrementText = $"{map2[ch]}{incrementText}";
+                    increment = true;
+                }
+                else
+                {
+                    // Any other character moves to the next code point, so '8' becomes '9' and 'C'
+                    // becomes 'D'.
+                    incrementText = $"{(char)(ch + 1)}{incrementText}";
+                    increment = true;
+                }
+            }
+
+            // An empty input gives an empty result.
+            return incrementText;
+        }
+    }
+}

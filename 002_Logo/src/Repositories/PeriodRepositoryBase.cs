@@ -1,0 +1,32 @@
+using System;
+
+using Logo.Core.Data;
+
+namespace Logo.Repositories
+{
+  /// <summary>
+  /// Base for period tables; the name is resolved first for the firm, then for the period.
+  /// </summary>
+  public abstract class PeriodRepositoryBase : FirmRepositoryBase
+  {
+
+    protected readonly PeriodContext PeriodContext;
+
+    public PeriodRepositoryBase(IDbHelper dbHelper, LogoContext logoContext, FirmContext firmContext, PeriodContext periodContext) : base(dbHelper, logoContext, firmContext)
+    {
+      Check.NotNull(periodContext, "periodContext");
+      this.PeriodContext = periodContext;
+    }
+
+    /// <summary>
+    /// After the firm step, for example "LG_007_01_X", firm 7 period 3 becomes "LG_007_03_X"; only
+    /// the "{firm}01" text is replaced.
+    /// </summary>
+    protected override string TableName<T>()
+    {
+      var header = this.PeriodContext.FirmNumber.ToString().PadLeft(3, '0');
+      var period = this.PeriodContext.PeriodNumber.ToString().PadLeft(2, '0');
+      return base.TableName<T>().Replace($"{header}01", $"{header}{period}");
+    }
+  }
+}

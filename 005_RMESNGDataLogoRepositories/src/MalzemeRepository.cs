@@ -1,0 +1,83 @@
+using R_MES.NG.Core.Repositories.ERP;
+using R_MES.NG.Models.ERP;
+
+namespace R_MES.NG.Data.Logo.Repositories
+{
+	/// <summary>
+	/// Reads materials and their stock amounts for a firm.
+	/// </summary>
+	public class MalzemeRepository :
+		RepositoryBase,
+		IMalzemeRepository
+
+	{
+		public MalzemeRepository(
+			global::Logo.LogoContext logoContext) :
+			base(logoContext)
+		{
+		}
+
+		public Malzeme IdIleBul(
+			int firmaNo,
+			int id)
+		{
+			// Only the id is range checked here; firmaNo goes to the firm context unchecked.
+			if (id <= 0)
+			{
+				throw new System.ArgumentOutOfRangeException(nameof(id));
+			}
+
+			var kayit = this.LogoContext
+				.GetFirmContext(firmaNo)
+				.ITEMS
+				.ReferansIleBul(id);
+
+			if (kayit is null)
+			{
+				return null;
+			}
+
+			var malzeme = new Malzeme()
+			{
+				Id = kayit.LOGICALREF,
+				Kod = kayit.CODE,
+				Aciklama = kayit.NAME,
+				Aciklama2 = kayit.NAME3,
+				Aciklama3 = kayit.NAME4,
+			};
+
+			return malzeme;
+		}
+
+		public double StokMiktariniAl(
+			int firmaNo,
+			int donemNo,
+			int id,
+			short ambarNo)
+		{
+			// Firm numbers are accepted from 1 to 999 and period numbers from 1 to 99; anything
+			// outside throws before the query.
+			if (firmaNo <= 0 || firmaNo > 999)
+			{
+				throw new System.ArgumentOutOfRangeException(nameof(firmaNo));
+			}
+
+			if (donemNo <= 0 || donemNo > 99)
+			{
+				throw new System.ArgumentOutOfRangeException(nameof(donemNo));
+			}
+
+			if (id <= 0)
+			{
+				throw new System.ArgumentOutOfRangeException(nameof(id));
+			}
+
+			var stokMiktari = this.LogoContext
+				.GetFirmContext(firmaNo)
+				.ITEMS
+				.StokMiktariniAl(donemNo, id, ambarNo);
+
+			return stokMiktari;
+		}
+	}
+}

@@ -1,0 +1,95 @@
+using System.Collections.Generic;
+using System.Linq;
+using R_MES.NG.Core.Repositories.ERP;
+using R_MES.NG.Models.ERP;
+using R_MES.NG.Models.ERP.Filter;
+using KayitModel = Logo.Models;
+
+namespace R_MES.NG.Data.Logo.Repositories
+{
+	/// <summary>
+	/// Lists serial/lot movements of one firm period that match optional filters.
+	/// </summary>
+	public class SeriLotHareketiRepository :
+		RepositoryBase,
+		ISeriLotHareketiRepository
+
+	{
+		public SeriLotHareketiRepository(
+			global::Logo.LogoContext logoContext) :
+			base(logoContext)
+		{
+		}
+
+		public List<SeriLotHareketi> FiltreIleBul(
+			int firmaNo,
+			int donemNo,
+			SeriLotHareketiOptions options)
+		{
+			// An empty filter is used when options is null, so every movement of the period is
+			// returned.
+			KayitModel.Filter.SeriLotTransFilterModel filtre =
+				new KayitModel.Filter.SeriLotTransFilterModel();
+
+			if (!(options is null))
+			{
+				// A null Tur leaves the type unfiltered; a type with no mapping throws
+				// NotImplementedException.
+				if (options.Tur != null)
+				{
+					filtre.SeriLotTuru = options.Tur switch
+					{
+						SeriLotTuru.Giris => KayitModel.SERILOTN_SLTYPE.GIRIS,
+						SeriLotTuru.Cikis => KayitModel.SERILOTN_SLTYPE.CIKIS,
+						_ => throw new System.NotImplementedException(),
+					};
+				}
+
+				// Code and date bounds are copied as given, nulls included.
+				filtre.Kod = options.Kod;
+				filtre.TarihIlk = options.TarihIlk;
+				filtre.TarihSon = options.TarihSon;
+			}
+
+			// Only ids are filled; Malzeme and SeriLot stay null and have to be loaded separately
+			// by id. A stored SLTYPE other than entry or exit throws while the list is being
+			// built, so none of the results are returned.
+			var seriLotHareketleri =
+				(from x in this.LogoContext
+							.GetFirmContext(firmaNo)
+							.GetPeriodContext(donemNo)
+							.SLTRANS
+							.FiltreIleBul(filtre)
+				 select new SeriLotHareketi
+				 {
+					 AmbarNo = x.INVENNO,
+					 BirimId = x.UOMREF,
+					 Carpan1 = x.UINFO1,
+					 Carpan2 = x.UINFO2,
+					 FisId = x.STFICHEREF,
+					 FisSatirId = x.STTRANSREF,
+					 GirisSeriLotHareketiId = x.INSLTRANSREF,
+					 Id = x.LOGICALREF,
+					 Malzeme = null,
+					 MalzemeId = x.ITEMREF,
+					 Miktar = x.AMOUNT,
+					 MiktarAnaBirim = x.MAINAMOUNT,
+					 MiktarGirisBirim = x.REMAMOUNT,
+					 SatirNo = x.LINENR,
+					 SeriLotId = x.SLREF,
+					 SeriLot = null,
+					 SeriLotTuru = x.SLTYPE switch
+					 {
+						 KayitModel.SERILOTN_SLTYPE.GIRIS => SeriLotTuru.Giris,
+						 KayitModel.SERILOTN_SLTYPE.CIKIS => SeriLotTuru.Cikis,
+						 _ => throw new System.NotImplementedException(),
+					 },
+					 SonKullanmaTarihi = x.EXPDATE,
+					 Tarih = x.DATE_,
+				 }).
+				ToList();
+
+			return seriLotHareketleri;
+		}
+	}
+}

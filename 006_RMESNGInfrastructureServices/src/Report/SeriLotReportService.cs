@@ -1,0 +1,240 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using R_MES.NG.Core.Extensions;
+using R_MES.NG.Core.Repositories.Report;
+using R_MES.NG.Core.Services;
+using R_MES.NG.Core.Services.Report;
+using R_MES.NG.Infrastructure.Services.Report.SeriLot;
+using R_MES.NG.Models.ERP;
+using R_MES.NG.Models.ERP.Filter;
+using R_MES.NG.Models.Report.SeriLot;
+using R_MES.NG.Models.RMES;
+using R_MES.NG.Models.RMES.Filter;
+
+namespace R_MES.NG.Infrastructure.Services.Report
+{
+    public class SeriLotReportService : ReportServiceBase, ISeriLotReportService
+    {
+        public SeriLotReportService(IServiceContext serviceContext, IReportRepositoryContext reportRepositoryContext)
+            : base(serviceContext, reportRepositoryContext)
+        {
+        }
+
+        /// <summary>
+        /// Builds one flat list of trace rows: MES production rows for each matching serial/lot,
+        /// then, when slip types are requested, ERP stock slip movements. The result is sorted by
+        /// serial/lot number and then by date.
+        /// </summary>
+        public List<SeriLotIzlemeReportModel> IzlemeRaporuAl(int firmNo, int periodNo, SeriLotIzlemeReportOptions options)
+        {
+            var model = new List<SeriLotIzlemeReportModel>();
+            // Only the firm, code, type and production date range are passed to the MES filter.
+            // The slip type flags apply to the ERP part alone.
+            foreach (var data in ServiceContext.RMESServiceContext.SeriLotService.FiltreIleSeriLotBul(new SeriLotOptions
+            {
+                FirmaNo = firmNo,
+                Kod = options.Kod,
+                Tur = options.Tur,
+                UretimTarihIlk = options.UretimTarihiIlk,
+                UretimTarihSon = options.UretimTarihiSon,
+            }))
+            {
+                // These three lookups are made per serial/lot row, so a large filter result means
+                // many round trips.
+                var uretim = ServiceContext.RMESServiceContext.UretimService.IdIleUretimBul(data.UretimId);
+                var uretimDetay = ServiceContext.RMESServiceContext.UretimService.IdIleUretimDetayBul(data.UretimId);
+                var uretimMamul = ServiceContext.RMESServiceContext.UretimService.IdIleUretimMamulBul(data.UretimId);
+                var seriLotIzlemeReportModel = new SeriLotIzlemeReportModel
+                {
+                    IslemTuru = "Üretim",
+                    Kaynak = "Üretim",
+                    Miktar = data.Miktar,
+                    SeriLotNo = data.Kod,
+                    Personeller = string.Empty,
+                };
+                // When no production is found, the row keeps no date. The final sort parses Tarih,
+                // so a row without a date would fail there.
+                if (uretim != null)
+                {
+                    seriLotIzlemeReportModel.Aciklama = uretim.UretimAciklama;
+                    seriLotIzlemeReportModel.FisNo = uretim.UretimNo;
+                    seriLotIzlemeReportModel.BelgeNo = uretim.BelgeNo;
+                    // The sort at the end parses this exact "dd.MM.yyyy HH:mm" format back.
+                    // Changing one format without the other breaks the ordering.
+                    seriLotIzlemeReportModel.Tarih = uretim.BitisTarihi.ToString("dd.MM.yyyy HH:mm");
+                    seriLotIzlemeReportModel.Durum = uretim.Durum.ToDisplayString();
+                }
+                // The serial/lot is tied either to a finished product line (Mamul) or to a detail
+                // line (Operasyon or Sarf). The tie id is matched against the matching list, and
+                // material fields stay unset when no line matches.
+                switch (data.UretimTanimYeri)
+                {
+                    case SeriLotUretimTanimYeri.Mamul:
+                        {
+                            var uretimMamul2 = uretimMamul.FirstOrDefault((UretimMamul x) => x.Id == data.UretimTanimId);
+                            if (uretimMamul2 != null)
+                            {
+                                seriLotIzlemeReportModel.MalzemeKodu = uretimMamul2.MalzemeKodu;
+                                seriLotIzlemeReportModel.MalzemeAciklamasi = uretimMamul2.MalzemeAciklamasi;
+                                seriLotIzlemeReportModel.MalzemeAciklamasi2 = uretimMamul2.MalzemeAciklamasi2;
+                                seriLotIzlemeReportModel.MalzemeAciklamasi3 = uretimMamul2.MalzemeAciklamasi3;
+                                seriLotIzlemeReportModel.Birim = uretimMamul2.Birim;
+                                // An ambarNo of -1 is passed unchanged to the repository stock
+                                // query, here and in every other stock call.
+                                seriLotIzlemeReportModel.StokMiktari = ServiceContext.ERPServiceContext.MalzemeService.StokMiktariniAl(firmNo, periodNo, uretimMamul2.MalzemeId, -1);
+                                seriLotIzlemeReportModel.Ambar = uretimMamul2.Ambar;
+                            }
+                            break;
+                        }
+                    case SeriLotUretimTanimYeri.Operasyon:
+                    case SeriLotUretimTanimYeri.Sarf:
+                        {
+                            var uretimDetay2 = uretimDetay.FirstOrDefault((UretimDetay x) => x.Id == data.UretimTanimId);
+                            if (uretimDetay2 != null)
+                            {
+                                seriLotIzlemeReportModel.MalzemeKodu = ((uretimDetay2 != null) ? uretimDetay2.Kod : null);
+                                seriLotIzlemeReportModel.MalzemeAciklamasi = ((uretimDetay2 != null) ? uretimDetay2.Aciklama : null);
+                                seriLotIzlemeReportModel.MalzemeAciklamasi2 = ((uretimDetay2 != null) ? uretimDetay2.Aciklama2 : null);
+                                seriLotIzlemeReportModel.MalzemeAciklamasi3 = ((uretimDetay2 != null) ? uretimDetay2.Aciklama3 : null);
+                                seriLotIzlemeReportModel.Birim = ((uretimDetay2 != null) ? uretimDetay2.Birim : null);
+                                seriLotIzlemeReportModel.StokMiktari = ((!(uretimDetay2 == null)) ? ServiceContext.ERPServiceContext.MalzemeService.StokMiktariniAl(firmNo, periodNo, uretimDetay2.Referans, -1) : 0);
+                                seriLotIzlemeReportModel.Ambar = ((uretimDetay2 != null) ? uretimDetay2.Ambar : null);
+                            }
+                            break;
+                        }
+                }
+
+                // With operations shown, the base row is replaced by one clone per operation. Each
+                // clone carries that operation's status and has " - name" appended to Kaynak. A
+                // production with no operations then adds no row at all for this serial/lot.
+                if (options.OperasyonlariGoster)
+                {
+                    foreach (var operasyon in ServiceContext.RMESServiceContext.UretimService.IdIleOperasyonBul(data.UretimId))
+                    {
+                        operasyon.Operasyon = ServiceContext.RMESServiceContext.OperasyonService.ReferansIleOperasyonBul(operasyon.OperasyonId);
+                        // A clone is needed because the same base row is edited for each
+                        // operation. Adding the base row itself would make every entry share the
+                        // last operation's values.
+                        var seriLotIzlemeReportModelOzel = (SeriLotIzlemeReportModel)seriLotIzlemeReportModel.Clone();
+                        seriLotIzlemeReportModelOzel.Durum = operasyon.Durum.ToDisplayString();
+                        if (operasyon.Operasyon != null)
+                            seriLotIzlemeReportModelOzel.Kaynak += " - " + operasyon.Operasyon.Ad;
+                        model.Add(seriLotIzlemeReportModelOzel);
+                    }
+                    continue;
+                }
+                model.Add(seriLotIzlemeReportModel);
+            }
+
+            // The default (zero) value of the flags enum means no ERP slip types, so the ERP query
+            // is skipped entirely.
+            if(options != null && options.FisTurleri != default(SeriLotIzlemeRaporuFisTuru))
+            {
+                // Only the slip types listed here can appear in the report. Movements whose slip
+                // type is missing from this map are dropped, whatever flags are set.
+                Dictionary<StokFisiTuru, SeriLotIzlemeRaporuFisTuru> fisTuruFisSecenekleri = new Dictionary<StokFisiTuru, SeriLotIzlemeRaporuFisTuru>()
+                {
+                    { StokFisiTuru.UretimCikis, SeriLotIzlemeRaporuFisTuru.UretimCikis },
+                    { StokFisiTuru.UretimGiris, SeriLotIzlemeRaporuFisTuru.UretimGiris },
+                    { StokFisiTuru.UretimTeslim, SeriLotIzlemeRaporuFisTuru.UretimTeslim },
+                    { StokFisiTuru.Girdi, SeriLotIzlemeRaporuFisTuru.Girdi },
+                    { StokFisiTuru.Fatura, SeriLotIzlemeRaporuFisTuru.Fatura },
+                    { StokFisiTuru.Irsaliye, SeriLotIzlemeRaporuFisTuru.Irsaliye },
+                    { StokFisiTuru.Depolararasi, SeriLotIzlemeRaporuFisTuru.Depolararasi },
+                    { StokFisiTuru.Diger, SeriLotIzlemeRaporuFisTuru.Diger },
+                    { StokFisiTuru.AmbarFisi, SeriLotIzlemeRaporuFisTuru.AmbarFisi },
+                    { StokFisiTuru.SayimEksi, SeriLotIzlemeRaporuFisTuru.SayimEksi },
+                    { StokFisiTuru.SayimArti, SeriLotIzlemeRaporuFisTuru.SayimArti }
+                };
+
+                // The MES serial/lot type is mapped to the ERP enum. A null type is passed on as
+                // null, and any other value throws.
+                var seriLotHareketiOptions = new SeriLotHareketiOptions()
+                {
+                    Tur = options.Tur switch
+                    {
+                        R_MES.NG.Models.RMES.SeriLotTuru.Batch => R_MES.NG.Models.ERP.SeriLotTuru.Batch,
+                        R_MES.NG.Models.RMES.SeriLotTuru.Serial => R_MES.NG.Models.ERP.SeriLotTuru.Serial,
+                        null => default(R_MES.NG.Models.ERP.SeriLotTuru?),
+                        _ => throw new ArgumentOutOfRangeException(nameof(options)),
+                    },
+                    Kod = options.Kod,
+                    TarihIlk = options.UretimTarihiIlk,
+                    TarihSon = options.UretimTarihiSon
+                };
+
+                // Each movement triggers seven more lookups, including a full line list of its
+                // slip that is scanned for the one line.
+                foreach (var seriLotHareketi in ServiceContext.ERPServiceContext.SeriLotService.FiltreIleHareketBul(firmNo,periodNo, seriLotHareketiOptions))
+                {
+                    var seriLot = ServiceContext.ERPServiceContext.SeriLotService.IdIleSeriLotBul(firmNo, periodNo, seriLotHareketi.SeriLotId);
+                    var stokFisi = ServiceContext.ERPServiceContext.StokFisiService.IdIleStokFisiBul(firmNo, periodNo, seriLotHareketi.FisId);
+                    var stokFisiSatiri = ServiceContext.ERPServiceContext.StokFisiService.IdIleStokFisiSatirlariniBul(firmNo, periodNo, seriLotHareketi.FisId).FirstOrDefault(x => x.Id == seriLotHareketi.FisSatirId);
+                    var malzeme = ServiceContext.ERPServiceContext.MalzemeService.IdIleMalzemeBul(firmNo, seriLotHareketi.MalzemeId);
+                    var birim = ServiceContext.ERPServiceContext.BirimService.IdIleBirimBul(firmNo, seriLotHareketi.BirimId);
+                    // This links the ERP slip back to a MES production, if there is one, so its
+                    // production number can go into the description.
+                    var uretim = ServiceContext.RMESServiceContext.UretimService.ERPFisIdIleBul(stokFisi.Id);
+                    if (fisTuruFisSecenekleri.ContainsKey(stokFisi.Tur))
+                    {
+                        var istenenFisTuru = fisTuruFisSecenekleri[stokFisi.Tur];
+                        // HasFlag means a single request can combine several slip types, e.g.
+                        // Fatura | Irsaliye.
+                        if (options.FisTurleri.HasFlag(istenenFisTuru))
+                        {
+                            var seriLotIzlemeReportModel = new SeriLotIzlemeReportModel()
+                            {
+                                IslemTuru = stokFisi.Tur.ToDisplayString(),
+                                Aciklama = uretim == null ? string.Empty : "Üretim No: " + uretim.UretimNo,
+                                Kaynak = "ERP",
+                                FisNo = stokFisi.FisNo,
+                                BelgeNo = stokFisi.BelgeNo,
+                                Tarih = stokFisi.Tarih.ToString("dd.MM.yyyy HH:mm"),
+                                Miktar = seriLotHareketi.Miktar,
+                                Durum = stokFisi.Tur switch
+                                {
+                                    R_MES.NG.Models.ERP.StokFisiTuru.Girdi => "Giriş",
+                                    R_MES.NG.Models.ERP.StokFisiTuru.UretimCikis => "Giriş",
+                                    R_MES.NG.Models.ERP.StokFisiTuru.UretimGiris => "Çıkış",
+                                    R_MES.NG.Models.ERP.StokFisiTuru.Fatura => "Çıkış",
+                                    R_MES.NG.Models.ERP.StokFisiTuru.Irsaliye => "Çıkış",
+                                    R_MES.NG.Models.ERP.StokFisiTuru.Depolararasi => "Giriş",
+                                    R_MES.NG.Models.ERP.StokFisiTuru.SayimEksi => "Çıkış",
+                                    R_MES.NG.Models.ERP.StokFisiTuru.SayimArti => "Giriş",
+                                    R_MES.NG.Models.ERP.StokFisiTuru.UretimTeslim => "Çıkış",
+                                    R_MES.NG.Models.ERP.StokFisiTuru.AmbarFisi => "Ambar Fişi",
+                                    R_MES.NG.Models.ERP.StokFisiTuru.Diger => "Giriş",
+                                    _ => "Diğer"
+                                },
+                                SeriLotNo = seriLot.Kod,
+                                Birim = birim?.Kod,
+                                MalzemeKodu = malzeme?.Kod,
+                                MalzemeAciklamasi = malzeme?.Aciklama,
+                                MalzemeAciklamasi2 = malzeme?.Aciklama2,
+                                MalzemeAciklamasi3 = malzeme?.Aciklama3,
+                                Personeller = string.Empty,
+                                StokMiktari = malzeme == null ? 0 : ServiceContext.ERPServiceContext.MalzemeService.StokMiktariniAl(firmNo, periodNo, malzeme.Id,-1),
+                                Ambar = stokFisiSatiri?.Ambar ?? string.Empty
+                            };
+                            model.Add(seriLotIzlemeReportModel);
+                        }
+                    }
+                };
+            }
+
+            // Rows are sorted by serial/lot number and then by the parsed date. The format must
+            // match the one used when Tarih was written, and a null or differently formatted Tarih
+            // throws here.
+            return model.OrderBy(x => x.SeriLotNo).ThenBy(x => DateTime.ParseExact(x.Tarih, "dd.MM.yyyy HH:mm", null)).ToList();
+        }
+        /// <summary>
+        /// Delegates to a report object built per call, which finds the production by its number.
+        /// </summary>
+        public SeriLotIzlemeUretimReportModel IzlemeUretimRaporuAl(string uretimNo)
+        {
+            var uretimRaporu = new SeriLotIzlemeUretimReport(ServiceContext);
+            return uretimRaporu.SeriLotIzlemeUretimRaporuAl(uretimNo);
+        }
+    }
+}
