@@ -39,7 +39,7 @@ namespace R_MES.NG.Models.Report
     /// </summary>
     public class PerspektifPersonelToplamSureReportModel
     {
-        public int Id { get; set; }
+        public int PersonelId { get; set; }
         public string PersonelAdi { get; set; }
         public int ToplamCalismaSuresiSaat { get; set; }
     }
@@ -80,7 +80,7 @@ namespace R_MES.NG.Models.Report
         /// </summary>
         public bool BaslangicTarihiAtandiMi()
         {
-            if (this.Tarih == PerspektifReportOptionDate.BasariliCalismaSuresi)
+            if (this.Tarih == PerspektifReportOptionDate.BelirtilenTarih)
                 return this.BaslangicTarihi.HasValue;
             else
                 return true;
@@ -91,7 +91,7 @@ namespace R_MES.NG.Models.Report
         /// </summary>
         public bool BitisTarihiAtandiMi()
         {
-            if (this.Tarih == PerspektifReportOptionDate.BasariliCalismaSuresi)
+            if (this.Tarih == PerspektifReportOptionDate.BelirtilenTarih)
                 return this.BitisTarihi.HasValue;
             else
                 return true;

@@ -1,4 +1,3 @@
-using R_MES.NG.Models.RMES.Filter.ReportFilters;
 
 namespace R_MES.NG.Core.Services.Report
 {

@@ -31,9 +31,9 @@ namespace R_MES.NG.Infrastructure.Services.RMES
                 foreach (var uretimOperasyonReferansi in uretimOperasyonReferanslari)
                 {
                     var son = RMESRepositoryContext.OperatorHareketiRepository.SonOperasyonOperatorHareketiniAl(operatorReferansi, uretimOperasyonReferansi);
-                    // If the latest movement for a pair already has this type, the whole method
-                    // returns, so later pairs are skipped too.
-                    if (son != null && tur == son.Tur) return; // Aynı türden değişim yoksa devam etmeye gerek yok.
+                    // If the latest movement for a pair already has this type, only that pair is
+                    // skipped; later pairs still get theirs.
+                    if (son != null && tur == son.Tur) continue; // Aynı türden değişim yoksa devam etmeye gerek yok.
 
                     // The production order, operation and station ids are copied from the
                     // production operation, so each must be positive or the record counts as

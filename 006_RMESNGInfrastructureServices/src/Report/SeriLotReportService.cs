@@ -66,7 +66,7 @@ namespace R_MES.NG.Infrastructure.Services.Report
                     seriLotIzlemeReportModel.Durum = uretim.Durum.ToDisplayString();
                 }
                 // The serial/lot is tied either to a finished product line (Mamul) or to a detail
-                // line (Operasyon or Sarf). The tie id is matched against the matching list, and
+                // line (Sarf or Fire). The tie id is matched against the matching list, and
                 // material fields stay unset when no line matches.
                 switch (data.UretimTanimYeri)
                 {
@@ -87,7 +87,7 @@ namespace R_MES.NG.Infrastructure.Services.Report
                             }
                             break;
                         }
-                    case SeriLotUretimTanimYeri.Operasyon:
+                    case SeriLotUretimTanimYeri.Fire:
                     case SeriLotUretimTanimYeri.Sarf:
                         {
                             var uretimDetay2 = uretimDetay.FirstOrDefault((UretimDetay x) => x.Id == data.UretimTanimId);
@@ -135,17 +135,17 @@ namespace R_MES.NG.Infrastructure.Services.Report
                 // type is missing from this map are dropped, whatever flags are set.
                 Dictionary<StokFisiTuru, SeriLotIzlemeRaporuFisTuru> fisTuruFisSecenekleri = new Dictionary<StokFisiTuru, SeriLotIzlemeRaporuFisTuru>()
                 {
-                    { StokFisiTuru.UretimCikis, SeriLotIzlemeRaporuFisTuru.UretimCikis },
-                    { StokFisiTuru.UretimGiris, SeriLotIzlemeRaporuFisTuru.UretimGiris },
-                    { StokFisiTuru.UretimTeslim, SeriLotIzlemeRaporuFisTuru.UretimTeslim },
-                    { StokFisiTuru.Girdi, SeriLotIzlemeRaporuFisTuru.Girdi },
-                    { StokFisiTuru.Fatura, SeriLotIzlemeRaporuFisTuru.Fatura },
-                    { StokFisiTuru.Irsaliye, SeriLotIzlemeRaporuFisTuru.Irsaliye },
-                    { StokFisiTuru.Depolararasi, SeriLotIzlemeRaporuFisTuru.Depolararasi },
-                    { StokFisiTuru.Diger, SeriLotIzlemeRaporuFisTuru.Diger },
-                    { StokFisiTuru.AmbarFisi, SeriLotIzlemeRaporuFisTuru.AmbarFisi },
-                    { StokFisiTuru.SayimEksi, SeriLotIzlemeRaporuFisTuru.SayimEksi },
-                    { StokFisiTuru.SayimArti, SeriLotIzlemeRaporuFisTuru.SayimArti }
+                    { StokFisiTuru.UretimdenGirisFisi, SeriLotIzlemeRaporuFisTuru.UretimdenGiris },
+                    { StokFisiTuru.SarfFisi, SeriLotIzlemeRaporuFisTuru.SarfFisi },
+                    { StokFisiTuru.FireFisi, SeriLotIzlemeRaporuFisTuru.FireFisi },
+                    { StokFisiTuru.SatinalmaIrsaliyesi, SeriLotIzlemeRaporuFisTuru.AlimIrsaliyesi },
+                    { StokFisiTuru.SatinalmaIadeIrsaliyesi, SeriLotIzlemeRaporuFisTuru.AlimIadeIrsaliyesi },
+                    { StokFisiTuru.SatisIrsaliyesi, SeriLotIzlemeRaporuFisTuru.SatisIrsaliyesi },
+                    { StokFisiTuru.SatisIadeIrsaliyesi, SeriLotIzlemeRaporuFisTuru.SatisIadeIrsaliyesi },
+                    { StokFisiTuru.DevirFisi, SeriLotIzlemeRaporuFisTuru.Devir },
+                    { StokFisiTuru.AmbarFisi, SeriLotIzlemeRaporuFisTuru.AmbarTransfer },
+                    { StokFisiTuru.SayimEksigiFisi, SeriLotIzlemeRaporuFisTuru.SayimEksigi },
+                    { StokFisiTuru.SayimFazlasiFisi, SeriLotIzlemeRaporuFisTuru.SayimFazlasi }
                 };
 
                 // The MES serial/lot type is mapped to the ERP enum. A null type is passed on as
@@ -154,8 +154,8 @@ namespace R_MES.NG.Infrastructure.Services.Report
                 {
                     Tur = options.Tur switch
                     {
-                        R_MES.NG.Models.RMES.SeriLotTuru.Batch => R_MES.NG.Models.ERP.SeriLotTuru.Batch,
-                        R_MES.NG.Models.RMES.SeriLotTuru.Serial => R_MES.NG.Models.ERP.SeriLotTuru.Serial,
+                        R_MES.NG.Models.RMES.SeriLotTuru.Lot => R_MES.NG.Models.ERP.SeriLotTuru.Lot,
+                        R_MES.NG.Models.RMES.SeriLotTuru.Seri => R_MES.NG.Models.ERP.SeriLotTuru.Seri,
                         null => default(R_MES.NG.Models.ERP.SeriLotTuru?),
                         _ => throw new ArgumentOutOfRangeException(nameof(options)),
                     },
@@ -180,7 +180,7 @@ namespace R_MES.NG.Infrastructure.Services.Report
                     {
                         var istenenFisTuru = fisTuruFisSecenekleri[stokFisi.Tur];
                         // HasFlag means a single request can combine several slip types, e.g.
-                        // Fatura | Irsaliye.
+                        // SarfFisi | FireFisi.
                         if (options.FisTurleri.HasFlag(istenenFisTuru))
                         {
                             var seriLotIzlemeReportModel = new SeriLotIzlemeReportModel()
@@ -194,15 +194,16 @@ namespace R_MES.NG.Infrastructure.Services.Report
                                 Miktar = seriLotHareketi.Miktar,
                                 Durum = stokFisi.Tur switch
                                 {
-                                    R_MES.NG.Models.ERP.StokFisiTuru.Girdi => "Giriş",
-                                    R_MES.NG.Models.ERP.StokFisiTuru.UretimCikis => "Giriş",
-                                    R_MES.NG.Models.ERP.StokFisiTuru.UretimGiris => "Çıkış",
-                                    R_MES.NG.Models.ERP.StokFisiTuru.Fatura => "Çıkış",
-                                    R_MES.NG.Models.ERP.StokFisiTuru.Irsaliye => "Çıkış",
-                                    R_MES.NG.Models.ERP.StokFisiTuru.Depolararasi => "Giriş",
-                                    R_MES.NG.Models.ERP.StokFisiTuru.SayimEksi => "Çıkış",
-                                    R_MES.NG.Models.ERP.StokFisiTuru.SayimArti => "Giriş",
-                                    R_MES.NG.Models.ERP.StokFisiTuru.UretimTeslim => "Çıkış",
+                                    R_MES.NG.Models.ERP.StokFisiTuru.UretimdenGirisFisi => "Giriş",
+                                    R_MES.NG.Models.ERP.StokFisiTuru.SatinalmaIrsaliyesi => "Giriş",
+                                    R_MES.NG.Models.ERP.StokFisiTuru.SatisIadeIrsaliyesi => "Giriş",
+                                    R_MES.NG.Models.ERP.StokFisiTuru.DevirFisi => "Giriş",
+                                    R_MES.NG.Models.ERP.StokFisiTuru.SayimFazlasiFisi => "Giriş",
+                                    R_MES.NG.Models.ERP.StokFisiTuru.SarfFisi => "Çıkış",
+                                    R_MES.NG.Models.ERP.StokFisiTuru.FireFisi => "Çıkış",
+                                    R_MES.NG.Models.ERP.StokFisiTuru.SatinalmaIadeIrsaliyesi => "Çıkış",
+                                    R_MES.NG.Models.ERP.StokFisiTuru.SatisIrsaliyesi => "Çıkış",
+                                    R_MES.NG.Models.ERP.StokFisiTuru.SayimEksigiFisi => "Çıkış",
                                     R_MES.NG.Models.ERP.StokFisiTuru.AmbarFisi => "Ambar Fişi",
                                     R_MES.NG.Models.ERP.StokFisiTuru.Diger => "Giriş",
                                     _ => "Diğer"

@@ -87,8 +87,8 @@ WHERE URETIM.FIRMNR = @logoFirmaNo AND
             var parameter2 = new SqlParameter("@istasyonId", istasyonId);
             // Status values are passed as short, matching how the enum is compared against
             // URTROY.DRM.
-            var parameter3 = new SqlParameter("@durumTamamlandi", (short)Enum.Durum.Tamamlandi);
-            var parameter4 = new SqlParameter("@durumPark", (short)Enum.Durum.Park);
+            var parameter3 = new SqlParameter("@durumTamamlandi", (short)UretimOperasyonDurum.Tamamlandi);
+            var parameter4 = new SqlParameter("@durumPark", (short)UretimOperasyonDurum.Park);
 
             return Database.ExecuteList<UretimOperasyon>(sql, parameter1, parameter2, parameter3, parameter4);
         }

@@ -37,15 +37,15 @@ namespace R_MES.NG.Data.ADO.Repositories.Report
 
             if (options.BaslangicTarihiAtandiMi())
             {
-                // For BaslamaTarihi the caller's start date is used; the other choices take the
+                // For BelirtilenTarih the caller's start date is used; the other choices take the
                 // start of today, this week, month or year; any other value leaves the current
                 // time.
                 var tarih = DateTime.Now;
 
                 switch (options.Tarih)
                 {
-                    case PerspektifReportOptionDate.BaslamaTarihi: tarih = options.BaslangicTarihi.Value; break;
-                    case PerspektifReportOptionDate.BugunkuTarih: tarih = _dateHelper.GetFirstDateOfDay(tarih); break;
+                    case PerspektifReportOptionDate.BelirtilenTarih: tarih = options.BaslangicTarihi.Value; break;
+                    case PerspektifReportOptionDate.BuGun: tarih = _dateHelper.GetFirstDateOfDay(tarih); break;
                     case PerspektifReportOptionDate.BuHafta: tarih = _dateHelper.GetFirstDateOfWeek(tarih); break;
                     case PerspektifReportOptionDate.BuAy: tarih = _dateHelper.GetFirstDateOfMonth(tarih); break;
                     case PerspektifReportOptionDate.BuYil: tarih = _dateHelper.GetFirstDateOfYear(tarih); break;
@@ -62,8 +62,8 @@ namespace R_MES.NG.Data.ADO.Repositories.Report
 
                 switch (options.Tarih)
                 {
-                    case PerspektifReportOptionDate.BaslamaTarihi: tarih = options.BitisTarihi.Value; break;
-                    case PerspektifReportOptionDate.BugunkuTarih: tarih = _dateHelper.GetLastDateOfDay(tarih); break;
+                    case PerspektifReportOptionDate.BelirtilenTarih: tarih = options.BitisTarihi.Value; break;
+                    case PerspektifReportOptionDate.BuGun: tarih = _dateHelper.GetLastDateOfDay(tarih); break;
                     case PerspektifReportOptionDate.BuHafta: tarih = _dateHelper.GetLastDateOfWeek(tarih); break;
                     case PerspektifReportOptionDate.BuAy: tarih = _dateHelper.GetLastDateOfMonth(tarih); break;
                     case PerspektifReportOptionDate.BuYil: tarih = _dateHelper.GetLastDateOfYear(tarih); break;

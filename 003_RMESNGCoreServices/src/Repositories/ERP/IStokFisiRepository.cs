@@ -1,0 +1,9 @@
+using R_MES.NG.Models.ERP;
+
+namespace R_MES.NG.Core.Repositories.ERP
+{
+    public interface IStokFisiRepository
+    {
+        StokFisi IdIleBul(int firmaNo, int donemNo, int id);
+    }
+}

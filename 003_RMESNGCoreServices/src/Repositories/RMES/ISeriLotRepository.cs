@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+using R_MES.NG.Models.RMES;
+using R_MES.NG.Models.RMES.Filter;
+
+namespace R_MES.NG.Core.Repositories.RMES
+{
+    public interface ISeriLotRepository
+    {
+        List<SeriLot> FiltreIleBul(SeriLotOptions options);
+    }
+}

@@ -1,0 +1,7 @@
+namespace R_MES.NG.Core.Repositories.Report
+{
+    public interface IReportRepositoryContext
+    {
+        IPerspektifReportRepository PerspektifReportRepository { get; }
+    }
+}
