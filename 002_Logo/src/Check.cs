@@ -18,7 +18,7 @@ namespace Logo {
         /// <summary>
         /// Null means "no reference" and passes; only a present value of zero or below is rejected.
         /// </summary>
-        public static void Reference(int? param, string paramName) {
+        public static void Reference(int? param, string paramName = null) {
             if (param != null && param <= 0) {
                 throw new ArgumentOutOfRangeException(paramName);
             }

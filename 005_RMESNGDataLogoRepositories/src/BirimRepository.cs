@@ -28,9 +28,9 @@ namespace R_MES.NG.Data.Logo.Repositories
 			}
 
 			var kayit = this.LogoContext
-				.GetFirmContext(firmaNo)
+				.GetFirmContext((short)firmaNo)
 				.UNITSETL
-				.ReferansIleBul(id);
+				.IdIleBul(id);
 
 			// A missing record gives null rather than an exception.
 			if (kayit is null)

@@ -30,7 +30,7 @@ namespace R_MES.NG.Data.Logo.Repositories
 							Ad = firma.NAME,
 							Baslik = firma.TITLE,
 							Donemler =
-								(from donem in firma.CAPIPERIODS
+								(from donem in firma.Donemler
 								 select new Donem()
 								 {
 									 Id = donem.LOGICALREF,
@@ -67,7 +67,7 @@ namespace R_MES.NG.Data.Logo.Repositories
 				Numara = kayit.NR,
 				Ad = kayit.NAME,
 				Baslik = kayit.TITLE,
-				Donemler = kayit.CAPIPERIODS?
+				Donemler = kayit.Donemler?
 					.Select(
 						donem => new Donem()
 						{

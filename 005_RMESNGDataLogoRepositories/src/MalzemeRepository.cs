@@ -28,9 +28,9 @@ namespace R_MES.NG.Data.Logo.Repositories
 			}
 
 			var kayit = this.LogoContext
-				.GetFirmContext(firmaNo)
+				.GetFirmContext((short)firmaNo)
 				.ITEMS
-				.ReferansIleBul(id);
+				.IdIleBul(id);
 
 			if (kayit is null)
 			{
@@ -73,9 +73,9 @@ namespace R_MES.NG.Data.Logo.Repositories
 			}
 
 			var stokMiktari = this.LogoContext
-				.GetFirmContext(firmaNo)
+				.GetFirmContext((short)firmaNo)
 				.ITEMS
-				.StokMiktariniAl(donemNo, id, ambarNo);
+				.StokMiktariniAl((short)donemNo, id, ambarNo);
 
 			return stokMiktari;
 		}

@@ -28,8 +28,13 @@ namespace R_MES.NG.Data.Logo.Repositories
 		{
 			// An empty filter is used when options is null, so every movement of the period is
 			// returned.
-			KayitModel.Filter.SeriLotTransFilterModel filtre =
-				new KayitModel.Filter.SeriLotTransFilterModel();
+			var donem = this.LogoContext
+				.GetFirmContext((short)firmaNo)
+				.GetPeriodContext((short)donemNo);
+			var filtre = new global::Logo.Filters.SeriLotHareketiFiltre();
+			// Without a code the period is read once; a code is matched through the serial/lot
+			// records of that code, one read per record, and a code with no record finds nothing.
+			var seriLotIdleri = new List<int?> { null };
 
 			if (!(options is null))
 			{
@@ -39,27 +44,34 @@ namespace R_MES.NG.Data.Logo.Repositories
 				{
 					filtre.SeriLotTuru = options.Tur switch
 					{
-						SeriLotTuru.Giris => KayitModel.SERILOTN_SLTYPE.GIRIS,
-						SeriLotTuru.Cikis => KayitModel.SERILOTN_SLTYPE.CIKIS,
+						SeriLotTuru.Lot => KayitModel.SERILOTN_SLTYPE.LotNumarasi,
+						SeriLotTuru.Seri => KayitModel.SERILOTN_SLTYPE.SeriNumarasi,
 						_ => throw new System.NotImplementedException(),
 					};
 				}
 
-				// Code and date bounds are copied as given, nulls included.
-				filtre.Kod = options.Kod;
+				if (!(options.Kod is null))
+				{
+					seriLotIdleri = donem.SERILOTN.KodIdIleBul(options.Kod).Select(x => (int?)x.LOGICALREF).ToList();
+				}
+
+				// The date bounds are copied as given, nulls included.
 				filtre.TarihIlk = options.TarihIlk;
 				filtre.TarihSon = options.TarihSon;
 			}
 
 			// Only ids are filled; Malzeme and SeriLot stay null and have to be loaded separately
-			// by id. A stored SLTYPE other than entry or exit throws while the list is being
+			// by id. A stored SLTYPE other than lot or serial throws while the list is being
 			// built, so none of the results are returned.
 			var seriLotHareketleri =
-				(from x in this.LogoContext
-							.GetFirmContext(firmaNo)
-							.GetPeriodContext(donemNo)
-							.SLTRANS
-							.FiltreIleBul(filtre)
+				(from seriLotId in seriLotIdleri
+				 from x in donem.SLTRANS.Bul(new global::Logo.Filters.SeriLotHareketiFiltre
+				 {
+					 SeriLotTuru = filtre.SeriLotTuru,
+					 SeriLotId = seriLotId,
+					 TarihIlk = filtre.TarihIlk,
+					 TarihSon = filtre.TarihSon,
+				 })
 				 select new SeriLotHareketi
 				 {
 					 AmbarNo = x.INVENNO,
@@ -80,8 +92,8 @@ namespace R_MES.NG.Data.Logo.Repositories
 					 SeriLot = null,
 					 SeriLotTuru = x.SLTYPE switch
 					 {
-						 KayitModel.SERILOTN_SLTYPE.GIRIS => SeriLotTuru.Giris,
-						 KayitModel.SERILOTN_SLTYPE.CIKIS => SeriLotTuru.Cikis,
+						 KayitModel.SERILOTN_SLTYPE.LotNumarasi => SeriLotTuru.Lot,
+						 KayitModel.SERILOTN_SLTYPE.SeriNumarasi => SeriLotTuru.Seri,
 						 _ => throw new System.NotImplementedException(),
 					 },
 					 SonKullanmaTarihi = x.EXPDATE,

@@ -30,8 +30,8 @@ namespace R_MES.NG.Data.Logo.Repositories
 			}
 
 			var kayit = this.LogoContext
-				.GetFirmContext(firmaNo)
-				.GetPeriodContext(donemNo)
+				.GetFirmContext((short)firmaNo)
+				.GetPeriodContext((short)donemNo)
 				.SERILOTN
 				.ReferansIleBul(id);
 			
@@ -40,17 +40,16 @@ namespace R_MES.NG.Data.Logo.Repositories
 				return null;
 			}
 
-			// A production type (URETIM) is reported as Cikis, the same as exit. Any other
-			// unmapped type throws NotImplementedException instead of returning a record.
+			// SLTYPE tells a lot from a serial number. Any other type throws
+			// NotImplementedException instead of returning a record.
 			var prepSeriLot = new SeriLot
 			{
 				Id = kayit.LOGICALREF,
 
 				Tur = kayit.SLTYPE switch
 				{
-					KayitModel.SERILOTN_SLTYPE.GIRIS => SeriLotTuru.Giris,
-					KayitModel.SERILOTN_SLTYPE.CIKIS => SeriLotTuru.Cikis,
-					KayitModel.SERILOTN_SLTYPE.URETIM => SeriLotTuru.Cikis,
+					KayitModel.SERILOTN_SLTYPE.LotNumarasi => SeriLotTuru.Lot,
+					KayitModel.SERILOTN_SLTYPE.SeriNumarasi => SeriLotTuru.Seri,
 					_ => throw new System.NotImplementedException(),
 				},
 

@@ -30,37 +30,34 @@ namespace R_MES.NG.Data.Logo.Repositories
 			}
 
 			var kayit = this.LogoContext
-				.GetFirmContext(firmaNo)
-				.GetPeriodContext(donemNo)
+				.GetFirmContext((short)firmaNo)
+				.GetPeriodContext((short)donemNo)
 				.STFICHE
-				.ReferansIleBul(id);
+				.IdIleBul(id);
 
 			if (kayit is null)
 			{
 				return null;
 			}
 			
-			// Several ERP codes share one type: SARFFISI and DEPOGIRISFISI both give AraDepoGiris,
-			// and FIRECIKISI and SARFIRSALIYESI both give SonDepoCikis. Codes not listed become
-			// Diger rather than throwing.
+			// Each ERP slip code maps to the type of the same name. Codes not listed become Diger
+			// rather than throwing.
 			var prepStokFisi = new StokFisi
 			{
 				Id = kayit.LOGICALREF,
 				Tur = kayit.TRCODE switch
 				{
-					KayitModel.STFICHE_TRCODE.MALKABUL => StokFisiTuru.MalKabul,
-					KayitModel.STFICHE_TRCODE.DEPOCIKISFISI => StokFisiTuru.AraDepoCikis,
-					KayitModel.STFICHE_TRCODE.SARFFISI => StokFisiTuru.AraDepoGiris,
-					KayitModel.STFICHE_TRCODE.FIRECIKISI => StokFisiTuru.SonDepoCikis,
-					KayitModel.STFICHE_TRCODE.DEPOGIRISFISI => StokFisiTuru.AraDepoGiris,
-					KayitModel.STFICHE_TRCODE.SARFIRSALIYESI => StokFisiTuru.SonDepoCikis,
-					KayitModel.STFICHE_TRCODE.IADEGIRISI => StokFisiTuru.SonDepoGiris,
-					KayitModel.STFICHE_TRCODE.DEPOTRANSFERIGIRIS => StokFisiTuru.DepoTransferiGiris,
-					KayitModel.STFICHE_TRCODE.DEPOTRANSFERICIKIS => StokFisiTuru.DepoTransferiCikis,
-					KayitModel.STFICHE_TRCODE.AMBARFISI => StokFisiTuru.MalFazlasi,
-					KayitModel.STFICHE_TRCODE.IRSALIYE => StokFisiTuru.IrsaliyeGiris,
-					KayitModel.STFICHE_TRCODE.BASITSFFISYEKILIR => StokFisiTuru.BasitSarfCikis,
-					KayitModel.STFICHE_TRCODE.BASITSARFFISI => StokFisiTuru.BasitSarfGiris,
+					KayitModel.STFICHE_TRCODE.SatinalmaIrsaliyesi => StokFisiTuru.SatinalmaIrsaliyesi,
+					KayitModel.STFICHE_TRCODE.SatisIadeIrsaliyesi => StokFisiTuru.SatisIadeIrsaliyesi,
+					KayitModel.STFICHE_TRCODE.SatinalmaIadeIrsaliyesi => StokFisiTuru.SatinalmaIadeIrsaliyesi,
+					KayitModel.STFICHE_TRCODE.SatisIrsaliyesi => StokFisiTuru.SatisIrsaliyesi,
+					KayitModel.STFICHE_TRCODE.FireFisi => StokFisiTuru.FireFisi,
+					KayitModel.STFICHE_TRCODE.SarfFisi => StokFisiTuru.SarfFisi,
+					KayitModel.STFICHE_TRCODE.UretimdenGirisFisi => StokFisiTuru.UretimdenGirisFisi,
+					KayitModel.STFICHE_TRCODE.DevirFisi => StokFisiTuru.DevirFisi,
+					KayitModel.STFICHE_TRCODE.AmbarFisi => StokFisiTuru.AmbarFisi,
+					KayitModel.STFICHE_TRCODE.SayimFazlasiFisi => StokFisiTuru.SayimFazlasiFisi,
+					KayitModel.STFICHE_TRCODE.SayimEksigiFisi => StokFisiTuru.SayimEksigiFisi,
 					_ => StokFisiTuru.Diger,
 				},
 

@@ -32,8 +32,8 @@ namespace R_MES.NG.Data.Logo.Repositories
 
 			var stokFisiSatirlar =
 				(from x in this.LogoContext
-							.GetFirmContext(firmaNo)
-							.GetPeriodContext(donemNo)
+							.GetFirmContext((short)firmaNo)
+							.GetPeriodContext((short)donemNo)
 							.STLINE
 							.StokFisiReferansiIleBul(fisId)
 				 select new StokFisiSatiri

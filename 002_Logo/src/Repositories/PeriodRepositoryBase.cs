@@ -19,14 +19,13 @@ namespace Logo.Repositories
     }
 
     /// <summary>
-    /// After the firm step, for example "LG_007_01_X", firm 7 period 3 becomes "LG_007_03_X"; only
-    /// the "{firm}01" text is replaced.
+    /// After the firm step, for example "LG_007_PP_X", period 3 becomes "LG_007_03_X"; only the
+    /// "_PP_" placeholder is replaced, with the period padded to two digits.
     /// </summary>
     protected override string TableName<T>()
     {
-      var header = this.PeriodContext.FirmNumber.ToString().PadLeft(3, '0');
       var period = this.PeriodContext.PeriodNumber.ToString().PadLeft(2, '0');
-      return base.TableName<T>().Replace($"{header}01", $"{header}{period}");
+      return base.TableName<T>().Replace("_PP_", $"_{period}_");
     }
   }
 }

@@ -73,7 +73,7 @@ namespace R_MES.NG.UI.Controllers
 
             if (erpFirmaNo == 0 && erpDonemNo == 0)
             {
-                return new JsonResult(new { success = true, message = "Lütfen firma ve dönem seçin veya kullanıcıya varsayılan olarak tanımlama yapın." });
+                return new JsonResult(new { success = false, message = "Lütfen firma ve dönem seçin veya kullanıcıya varsayılan olarak tanımlama yapın." });
             }
 
             if (!Validations.IsValidERPFirmaNo(erpFirmaNo))
@@ -86,7 +86,7 @@ namespace R_MES.NG.UI.Controllers
                 throw new System.ArgumentOutOfRangeException(nameof(erpDonemNo));
             }
 
-            if (!userService.YetkiVarMi(user.Id, Models.RMES.KullaniciYetki.WebRMESErisimi))
+            if (!userService.YetkiVarMi(user.Id, Models.RMES.KullaniciYetki.RMESNGKullanimYetkisi))
             {
                 throw new RMESException($"'{user.Ad}' kullanıcının R-MES NG kullanım yetkisi bulunmamaktadır");
             }
@@ -98,7 +98,7 @@ namespace R_MES.NG.UI.Controllers
 
             var authService = new APIAuthService();
             var token = authService.GenerateToken(user.Id, user.Ad, erpFirmaNo, erpDonemNo);
-            return new JsonResult(new { success = false, token });
+            return new JsonResult(new { success = true, token });
         }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.Linq;
 
 namespace Logo.Core.Extensions
@@ -38,6 +39,16 @@ namespace Logo.Core.Extensions
                     else if (column.DataType == typeof(long) && property.PropertyType == typeof(short))
                     {
                         property.SetValue(item, (short)((long)row[column.ColumnName]));
+                    }
+                    else
+                    {
+                        // Other pairs (SQLite gives Int64, Double or String) are converted to the
+                        // property's type: enum, number, bool, DateTime; Nullable<> is unwrapped.
+                        var type = Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
+                        var value = row[column.ColumnName];
+                        property.SetValue(item, type.IsEnum
+                            ? Enum.ToObject(type, Convert.ToInt64(value, CultureInfo.InvariantCulture))
+                            : Convert.ChangeType(value, type, CultureInfo.InvariantCulture));
                     }
                 }
 

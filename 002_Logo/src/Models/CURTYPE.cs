@@ -1,0 +1,9 @@
+namespace Logo.Models
+{
+    /// <summary>
+    /// Currency type; no member is named here.
+    /// </summary>
+    public enum CURTYPE : short
+    {
+    }
+}
