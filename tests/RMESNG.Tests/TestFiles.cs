@@ -33,7 +33,10 @@ namespace RMESNG.Tests
             Execute(path, File.ReadAllText(Path.Combine(RepositoryRoot, script)));
         }
 
-        public static void Execute(string path, string sql)
+        public static void Execute(string path, string sql) => Scalar(path, sql);
+
+        /// <summary>Runs the SQL and returns the first column of its first row as text.</summary>
+        public static string Scalar(string path, string sql)
         {
             using (var connection = new SqliteConnection($"Data Source={path}"))
             {
@@ -41,7 +44,7 @@ namespace RMESNG.Tests
                 using (var command = connection.CreateCommand())
                 {
                     command.CommandText = sql;
-                    command.ExecuteNonQuery();
+                    return Convert.ToString(command.ExecuteScalar(), System.Globalization.CultureInfo.InvariantCulture);
                 }
             }
         }

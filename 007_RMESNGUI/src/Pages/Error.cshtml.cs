@@ -6,6 +6,7 @@ using Microsoft.Extensions.Logging;
 namespace R_MES.NG.UI.Pages
 {
     [ResponseCache(Duration = 0, Location = ResponseCacheLocation.None, NoStore = true)]
+    [IgnoreAntiforgeryToken]
     public class ErrorModel : PageModel
     {
         private readonly ILogger<ErrorModel> logger;
@@ -23,5 +24,10 @@ namespace R_MES.NG.UI.Pages
         {
             RequestId = Activity.Current?.Id ?? HttpContext.TraceIdentifier;
         }
+
+        /// <summary>
+        /// A failed POST is re-executed here as a POST, and gets the same page.
+        /// </summary>
+        public void OnPost() => OnGet();
     }
 }
