@@ -33,13 +33,26 @@ namespace R_MES.NG.UI.Core.Export
             }
 
             return new XDocument(
-                new XDeclaration("1.0", Encoding.GetEncoding(encoding ?? "utf-8").WebName, null),
+                new XDeclaration("1.0", WebName(encoding), null),
                 new XProcessingInstruction("mso-application", "progid=\"Excel.Sheet\""),
                 new XElement(Ss + "Workbook",
                     new XAttribute("xmlns", Ss.NamespaceName),
                     new XAttribute(XNamespace.Xmlns + "ss", Ss.NamespaceName),
                     new XAttribute(XNamespace.Xmlns + "x", X.NamespaceName),
                     worksheet));
+        }
+
+        /// <summary>
+        /// The XML name of the encoding; "UTF8" (the .NET name, without the dash) is UTF-8.
+        /// </summary>
+        private static string WebName(string encoding)
+        {
+            if (encoding == null || encoding.Replace("-", string.Empty).Equals("UTF8", StringComparison.OrdinalIgnoreCase))
+            {
+                return Encoding.UTF8.WebName;
+            }
+
+            return Encoding.GetEncoding(encoding).WebName;
         }
 
         private static XElement Cell(object value, string dateFormat)
