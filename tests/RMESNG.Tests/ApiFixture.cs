@@ -54,13 +54,6 @@ namespace RMESNG.Tests
 
         public void Erp(string sql) => TestFiles.Execute(ErpFile, sql);
 
-        public JsonElement Post(string url, string json, string token)
-        {
-            using (var request = new HttpRequestMessage(HttpMethod.Post, url) { Content = new StringContent(json, System.Text.Encoding.UTF8, "application/json") })
-            {
-                return Send(request, token);
-            }
-        }
 
         /// <summary>
         /// Adds a user whose password and permission text are stored encrypted, as the API expects.
@@ -72,24 +65,32 @@ namespace RMESNG.Tests
             Rmes($"INSERT INTO KULLANICI (ID, KULLANICI, SIFRE, YETKI, FIRMANO, DONEMNO) VALUES ({id}, '{name}', '{crypto.Encrypt(password)}', '{crypto.Encrypt(yetki)}', {defaultFirm}, {defaultPeriod})");
         }
 
-        public JsonElement Get(string url, string token = null)
+        public JsonElement Get(string url, string token = null) => Json(Request(HttpMethod.Get, url, token));
+
+        public JsonElement Post(string url, string json, string token) => Json(Request(HttpMethod.Post, url, token, json));
+
+        public HttpResponseMessage Request(HttpMethod method, string url, string token, string json = null)
         {
-            using (var request = new HttpRequestMessage(HttpMethod.Get, url))
+            using (var request = new HttpRequestMessage(method, url))
             {
-                return Send(request, token);
+                if (token != null) request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
+                if (json != null) request.Content = new StringContent(json, System.Text.Encoding.UTF8, "application/json");
+                return Client.SendAsync(request).Result;
             }
         }
 
-        public JsonElement Send(HttpRequestMessage request, string token)
+        private static JsonElement Json(HttpResponseMessage response)
         {
-            if (token != null) request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
-            var response = Client.SendAsync(request).Result;
             var body = response.Content.ReadAsStringAsync().Result;
             Assert.True(response.IsSuccessStatusCode, $"{(int)response.StatusCode}: {body}");
             return JsonDocument.Parse(body).RootElement;
         }
 
+        private int _lastUser = 1000;
+
         /// <summary>A token for a new user with the API permission and a right to firm 1.</summary>
+        public string Token() => Token(System.Threading.Interlocked.Increment(ref _lastUser));
+
         public string Token(int userId)
         {
             AddUser(userId, $"user{userId}", "pw", true);

@@ -14,10 +14,8 @@ namespace RMESNG.Tests
         public LookupTests(ApiFixture api)
         {
             _api = api;
-            _token = api.Token(System.Threading.Interlocked.Increment(ref _nextUser));
+            _token = api.Token();
         }
-
-        private static int _nextUser = 200;
 
         [Fact]
         public void DepartmentIsFoundByCardCodeAndByPassword()
@@ -124,9 +122,7 @@ INSERT INTO URTROY (ID, URTREF, OPRSSIRA, OPRSID, ISTID, DRM, ROTAID, START, STA
             Assert.Equal(30, operasyonlar[0].GetProperty("planlananSureDakika").GetInt32());
             Assert.False(operasyonlar[1].GetProperty("aktif").GetBoolean());
 
-            var request = new System.Net.Http.HttpRequestMessage(System.Net.Http.HttpMethod.Get, "/api/operasyon/referanslar/1,,x");
-            request.Headers.Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", _token);
-            Assert.Equal(HttpStatusCode.BadRequest, _api.Client.SendAsync(request).Result.StatusCode);
+            Assert.Equal(HttpStatusCode.BadRequest, _api.Request(System.Net.Http.HttpMethod.Get, "/api/operasyon/referanslar/1,,x", _token).StatusCode);
         }
     }
 }

@@ -9,12 +9,11 @@ namespace RMESNG.Tests
     {
         private readonly ApiFixture _api;
         private readonly string _token;
-        private static int _nextUser = 300;
 
         public MovementTests(ApiFixture api)
         {
             _api = api;
-            _token = api.Token(System.Threading.Interlocked.Increment(ref _nextUser));
+            _token = api.Token();
         }
 
         private string Count(string where) => _api.RmesScalar("SELECT COUNT(*) FROM OperatorHareketleri WHERE " + where);
@@ -46,11 +45,7 @@ namespace RMESNG.Tests
         [Fact]
         public void AnUnknownOperationIsAnError()
         {
-            var response = _api.Client.SendAsync(new System.Net.Http.HttpRequestMessage(System.Net.Http.HttpMethod.Post, "/api/operator/hareketler/ekle")
-            {
-                Content = new System.Net.Http.StringContent("{\"operatorReferanslari\":[3311],\"uretimOperasyonReferanslari\":[3399],\"islem\":1}", System.Text.Encoding.UTF8, "application/json"),
-                Headers = { Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", _token) },
-            }).Result;
+            var response = _api.Request(System.Net.Http.HttpMethod.Post, "/api/operator/hareketler/ekle", _token, "{\"operatorReferanslari\":[3311],\"uretimOperasyonReferanslari\":[3399],\"islem\":1}");
 
             Assert.Equal(HttpStatusCode.InternalServerError, response.StatusCode);
             Assert.Equal("0", Count("UretimOperasyonId = 3399"));

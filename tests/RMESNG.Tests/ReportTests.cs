@@ -2,8 +2,6 @@ using System;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
-using System.Net.Http.Headers;
-using System.Text;
 using System.Xml.Linq;
 using Xunit;
 
@@ -15,21 +13,14 @@ namespace RMESNG.Tests
     {
         private readonly ApiFixture _api;
         private readonly string _token;
-        private static int _nextUser = 400;
 
         public ReportTests(ApiFixture api)
         {
             _api = api;
-            _token = api.Token(System.Threading.Interlocked.Increment(ref _nextUser));
+            _token = api.Token();
         }
 
-        private HttpResponseMessage Send(HttpMethod method, string url, string json = null)
-        {
-            var request = new HttpRequestMessage(method, url);
-            request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", _token);
-            if (json != null) request.Content = new StringContent(json, Encoding.UTF8, "application/json");
-            return _api.Client.SendAsync(request).Result;
-        }
+        private HttpResponseMessage Send(HttpMethod method, string url, string json = null) => _api.Request(method, url, _token, json);
 
         [Fact]
         public void PerspektifCountsProductionsAndSumsHours()
