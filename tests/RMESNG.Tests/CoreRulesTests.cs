@@ -47,20 +47,16 @@ namespace RMESNG.Tests
             Assert.Equal(UretimOperasyonDurum.Tamamlandi, item.Durum);
             Assert.Equal(3, item.Sira);
             Assert.Equal(0, item.UretimId);
-        }
 
-        [Fact]
-        public void ToListFillsBoolShortAndDateProperties()
-        {
-            var table = new DataTable();
-            table.Columns.Add("Aktif", typeof(long));
-            table.Columns.Add("VarsayilanFirmaNo", typeof(long));
-            table.Columns.Add("Tarih", typeof(string));
-            table.Rows.Add(1L, 5L, "2024-05-06 07:08:09");
+            var other = new DataTable();
+            other.Columns.Add("Aktif", typeof(long));
+            other.Columns.Add("VarsayilanFirmaNo", typeof(long));
+            other.Columns.Add("Tarih", typeof(string));
+            other.Rows.Add(1L, 5L, "2024-05-06 07:08:09");
 
-            var bolum = Assert.Single(table.ToList<Bolum>());
-            var kullanici = Assert.Single(table.ToList<Kullanici>());
-            var hareket = Assert.Single(table.ToList<OperatorHareketi>());
+            var bolum = Assert.Single(other.ToList<Bolum>());
+            var kullanici = Assert.Single(other.ToList<Kullanici>());
+            var hareket = Assert.Single(other.ToList<OperatorHareketi>());
 
             Assert.True(bolum.Aktif);
             Assert.Equal((short)5, kullanici.VarsayilanFirmaNo);

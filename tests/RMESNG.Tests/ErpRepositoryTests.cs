@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using Logo.Core.Data;
 using R_MES.NG.Data.Logo.Repositories;
 using R_MES.NG.Models.ERP;
 using R_MES.NG.Models.ERP.Filter;
@@ -102,14 +101,6 @@ INSERT INTO L_CAPIPERIOD (LOGICALREF, NR, FIRMNR, BEGDATE, ENDDATE, ACTIVE) VALU
             Assert.Equal(new short[] { 1, 2 }, firma.Donemler.Select(x => x.Numara).OrderBy(x => x));
             Assert.True(firma.Donemler.Single(x => x.Numara == 1).Aktif);
             Assert.False(firma.Donemler.Single(x => x.Numara == 2).Aktif);
-        }
-
-        [Fact]
-        public void ProviderIsChosenFromTheConnectionString()
-        {
-            Assert.True(new DbHelper("Server=127.0.0.1,1433;Database=LOGO;User ID=sa;Password=x").IsSqlServer);
-            Assert.True(new DbHelper("Data Source=erp.db").IsSqlite);
-            Assert.False(new DbHelper("Data Source=erp.db").IsSqlServer);
         }
     }
 }

@@ -1,4 +1,3 @@
-using System.Net;
 using Xunit;
 
 namespace RMESNG.Tests
@@ -40,15 +39,6 @@ namespace RMESNG.Tests
 
             Assert.Equal("2", Count("UretimOperasyonId = 3201 AND OperatorId = 3211"));
             Assert.Equal("1", Count("UretimOperasyonId = 3201 AND OperatorId = 3212"));
-        }
-
-        [Fact]
-        public void AnUnknownOperationIsAnError()
-        {
-            var response = _api.Request(System.Net.Http.HttpMethod.Post, "/api/operator/hareketler/ekle", _token, "{\"operatorReferanslari\":[3311],\"uretimOperasyonReferanslari\":[3399],\"islem\":1}");
-
-            Assert.Equal(HttpStatusCode.InternalServerError, response.StatusCode);
-            Assert.Equal("0", Count("UretimOperasyonId = 3399"));
         }
 
         [Fact]

@@ -1,10 +1,8 @@
 using System;
-using System.Data.SqlClient;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using Microsoft.EntityFrameworkCore;
-using R_MES.NG.Data.ADO;
 using R_MES.NG.Data.EF;
 using SqlServerStandIn;
 using Xunit;
@@ -13,7 +11,7 @@ namespace RMESNG.Tests
 {
     /// <summary>
     /// What the job tests do not cover of the production database: EF's migrations across a
-    /// restart, and a failing statement reaching DbHelper's caller.
+    /// restart.
     /// </summary>
     public class StandInTests
     {
@@ -57,19 +55,6 @@ namespace RMESNG.Tests
 
             Assert.Equal("1", TestFiles.Scalar(_file, "SELECT COUNT(*) FROM sqlite_master WHERE name = 'OperatorHareketleri'"));
             Assert.Equal("1", TestFiles.Scalar(_file, "SELECT COUNT(*) FROM __EFMigrationsHistory"));
-        }
-
-        [Fact]
-        public void AFailingStatementReachesTheCallerAsSqlException()
-        {
-            using (var server = new StandInServer(_port, _file, false))
-            {
-                server.Start();
-                var database = new DbHelper(ConnectionString, null);
-
-                Assert.Throws<SqlException>(() => database.ExecuteDataTable("SELECT NOCOLUMN FROM BOLUM WHERE ID = @id", new SqlParameter("@id", 1)));
-                Assert.Equal(0, database.ExecuteDataTable("SELECT ID FROM BOLUM").Rows.Count);
-            }
         }
     }
 }

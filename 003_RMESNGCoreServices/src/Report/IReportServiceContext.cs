@@ -1,4 +1,3 @@
-
 namespace R_MES.NG.Core.Services.Report
 {
     /// <summary>

@@ -13,16 +13,13 @@ namespace Logo.Core.Data
     /// <summary>
     /// Provider rule: SQL Server when the connection string names Server, Initial Catalog,
     /// Database, User ID or Integrated Security; SQLite otherwise (e.g. "Data Source=logo.db").
-    /// Each command opens its own connection, unless a transaction is open: then all commands use
-    /// the transaction's connection until EndTransaction.
+    /// Each command opens its own connection.
     /// </summary>
     public class DbHelper : IDbHelper
     {
         private static readonly string[] SqlServerKeys = { "Server", "Initial Catalog", "Database", "User ID", "Integrated Security" };
 
         private readonly string _connectionString;
-        private DbConnection _connection;
-        private DbTransaction _transaction;
 
         public int CommandTimeout { get; set; } = 30;
 
@@ -32,7 +29,7 @@ namespace Logo.Core.Data
 
         public bool IsSqlite => !IsSqlServer;
 
-        public bool HasTransaction => _transaction != null;
+        public bool HasTransaction => false;
 
         public DbHelper(string connectionString)
         {
@@ -87,38 +84,8 @@ namespace Logo.Core.Data
             return ExecuteList<ColumnDefaultValue>(sql, new Dictionary<string, object> { { "@Table", tableName } });
         }
 
-        public void BeginTransaction()
-        {
-            if (HasTransaction)
-            {
-                throw new InvalidOperationException("A transaction is already open.");
-            }
-
-            _connection = OpenConnection();
-            _transaction = _connection.BeginTransaction();
-        }
-
-        public void CommitTransaction()
-        {
-            _transaction?.Commit();
-        }
-
-        public void RollbackTransaction()
-        {
-            _transaction?.Rollback();
-        }
-
-        public void EndTransaction()
-        {
-            _transaction?.Dispose();
-            _connection?.Dispose();
-            _transaction = null;
-            _connection = null;
-        }
-
         public void Dispose()
         {
-            EndTransaction();
         }
 
         private DbConnection OpenConnection()
@@ -133,14 +100,12 @@ namespace Logo.Core.Data
         private TResult Execute<TResult>(string sql, Dictionary<string, object> parameters, Func<DbCommand, TResult> run)
         {
             Check.NotNull(sql, nameof(sql));
-            var connection = _connection ?? OpenConnection();
-            try
+            using (var connection = OpenConnection())
             {
                 using (var command = connection.CreateCommand())
                 {
                     command.CommandText = sql;
                     command.CommandTimeout = CommandTimeout;
-                    command.Transaction = _transaction;
                     foreach (var pair in parameters ?? new Dictionary<string, object>())
                     {
                         var parameter = command.CreateParameter();
@@ -151,13 +116,6 @@ namespace Logo.Core.Data
 
                     Log?.Invoke(sql);
                     return run(command);
-                }
-            }
-            finally
-            {
-                if (connection != _connection)
-                {
-                    connection.Dispose();
                 }
             }
         }

@@ -29,16 +29,5 @@ namespace Logo.Core.Data
         int ExecuteNonQuery(string sql, Dictionary<string, object> parameters = null);
 
         IReadOnlyList<ColumnDefaultValue> GetColumnsDefaultValues(string tableName);
-
-        void BeginTransaction();
-
-        void CommitTransaction();
-
-        void RollbackTransaction();
-
-        /// <summary>
-        /// Closes the transaction's connection; later commands open their own again.
-        /// </summary>
-        void EndTransaction();
     }
 }
