@@ -36,7 +36,7 @@ namespace R_MES.NG.Core.Cryptography
             using (var aes = Aes.Create())
             {
                 aes.Key = _key;
-                return Encoding.UTF8.GetString(aes.DecryptCbc(Convert.FromBase64String(text ?? string.Empty), _iv));
+                return Encoding.UTF8.GetString(aes.DecryptCbc(Convert.FromBase64String(text), _iv));
             }
         }
     }
