@@ -83,7 +83,7 @@ namespace R_MES.NG.Infrastructure.Services.RMES
         /// <inheritdoc />
         public bool KullanicininFirmaYetkisiVarMi(int kullaniciId, int erpFirmaNo)
         {
-            if (kullaniciId <= 0) throw new ArgumentNullException(nameof(kullaniciId));
+            if (kullaniciId <= 0) throw new ArgumentOutOfRangeException(nameof(kullaniciId));
 
             var firmaNumaralari = RMESRepositoryContext.KullaniciRepository.KullaniciyaTanimliERPFirmaNumaralariniAl(kullaniciId);
             // User id 1 is always authorised, even though its assigned company numbers were

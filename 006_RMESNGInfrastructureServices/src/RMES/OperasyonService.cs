@@ -16,7 +16,7 @@ namespace R_MES.NG.Infrastructure.Services.RMES
         public Operasyon ReferansIleOperasyonBul(int id)
         {
             // Ids start at 1.
-            if (id <= 0) throw new ArgumentNullException(nameof(id));
+            if (id <= 0) throw new ArgumentOutOfRangeException(nameof(id));
 
             return RMESRepositoryContext.OperasyonRepository.ReferansIleBul(id);
         }

@@ -53,8 +53,8 @@ namespace R_MES.NG.Infrastructure.Services.Report
                     SeriLotNo = data.Kod,
                     Personeller = string.Empty,
                 };
-                // When no production is found, the row keeps no date. The final sort parses Tarih,
-                // so a row without a date would fail there.
+                // When no production is found, the row keeps no date. The final sort puts such a
+                // row first within its serial/lot.
                 if (uretim != null)
                 {
                     seriLotIzlemeReportModel.Aciklama = uretim.UretimAciklama;
@@ -225,9 +225,8 @@ namespace R_MES.NG.Infrastructure.Services.Report
             }
 
             // Rows are sorted by serial/lot number and then by the parsed date. The format must
-            // match the one used when Tarih was written, and a null or differently formatted Tarih
-            // throws here.
-            return model.OrderBy(x => x.SeriLotNo).ThenBy(x => DateTime.ParseExact(x.Tarih, "dd.MM.yyyy HH:mm", null)).ToList();
+            // match the one used when Tarih was written; a row without a date sorts first.
+            return model.OrderBy(x => x.SeriLotNo).ThenBy(x => x.Tarih == null ? DateTime.MinValue : DateTime.ParseExact(x.Tarih, "dd.MM.yyyy HH:mm", null)).ToList();
         }
         /// <summary>
         /// Delegates to a report object built per call, which finds the production by its number.
