@@ -28,7 +28,7 @@ namespace RMESNG.Tests
         }
 
         [Fact]
-        public void JetonAlRefusesAWrongPasswordAMissingPermissionAndAnUnassignedFirm()
+        public void JetonAlRefusesAWrongPasswordAMissingPermissionAnUnassignedFirmAndNoFirm()
         {
             _api.AddUser(102, "mehmet", "gizli", false);
             _api.AddUser(103, "zeynep", "gizli", true);
@@ -38,6 +38,7 @@ namespace RMESNG.Tests
             Assert.Equal(HttpStatusCode.InternalServerError, _api.Client.GetAsync("/api/kullanici/jetonal?kullaniciAdi=mehmet&parola=gizli&erpFirmaNo=1&erpDonemNo=1").Result.StatusCode);
             Assert.Equal(HttpStatusCode.InternalServerError, _api.Client.GetAsync("/api/kullanici/jetonal?kullaniciAdi=zeynep&parola=gizli&erpFirmaNo=1&erpDonemNo=1").Result.StatusCode);
             Assert.True(_api.Get("/api/kullanici/jetonal?kullaniciAdi=zeynep&parola=gizli&erpFirmaNo=2&erpDonemNo=1").GetProperty("success").GetBoolean());
+            Assert.False(_api.Get("/api/kullanici/jetonal?kullaniciAdi=zeynep&parola=gizli&erpFirmaNo=0&erpDonemNo=0").GetProperty("success").GetBoolean());
         }
 
         [Fact]
