@@ -43,6 +43,18 @@ namespace RMESNG.Tests
                 Assert.Equal(tur, fis.Tur);
                 Assert.Equal($"F{code}", fis.FisNo);
             }
+
+            var logo = new Logo.LogoContext($"Data Source={_file}");
+            Assert.Equal("F12", logo.GetFirmContext(1).GetPeriodContext(1).STFICHE.SonEklenenStokFisiniAl(Logo.Models.STFICHE_TRCODE.SarfFisi).FICHENO);
+        }
+
+        [Fact]
+        public void LogoTextHelpersKeepTurkishLetters()
+        {
+            var document = new Logo.Core.Text.DocumentTextHelper();
+
+            Assert.Equal("Çağrı Şişe", document.GetString(document.GetBytes("Çağrı Şişe")));
+            Assert.Equal("AJ", new Logo.Core.Text.TextHelper().IncrementText("Aİ"));
         }
 
         [Fact]

@@ -46,8 +46,11 @@ namespace Logo.Filters
             result.AddId("UOMREF", BirimId);
             result.AddEqual("PRIORITY", Oncelik);
             result.AddEqual("ORDERNR", Siralama);
+            // A card is valid on the given date when that date falls within BEGDATE and ENDDATE.
+            result.AddMax("BEGDATE", GecerliOlduguTarih);
+            result.AddMin("ENDDATE", GecerliOlduguTarih);
             result.AddLike("GRPCODE", GrupKodu);
-            result.AddIn("BRACNH", Isyerleri);
+            result.AddIn("BRANCH", Isyerleri);
 
             // Price cards use bit 4 of EXTACCESSFLAGS for e-store access, as items do.
             if (EMagazadaErisilebilir.HasValue)

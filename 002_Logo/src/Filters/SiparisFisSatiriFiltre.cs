@@ -178,12 +178,10 @@ namespace Logo.Filters
                 builder.Add($"ITEMS.CODE LIKE '{malzemeKoduIfade}'");
             }
 
-            // The description filter is compared against ITEMS.CODE, the same column as the item
-            // code filter.
             if (!string.IsNullOrWhiteSpace(MalzemeAciklamasi))
             {
                 var malzemeAciklamasiIfade = parameterHelper.EscapeLikeString(MalzemeAciklamasi);
-                builder.Add($"ITEMS.CODE LIKE '{malzemeAciklamasiIfade}'");
+                builder.Add($"ITEMS.NAME LIKE '{malzemeAciklamasiIfade}'");
             }
 
             // The five special-code filters are independent, and every one that is set must match.

@@ -102,14 +102,13 @@ namespace Logo.Filters
             builder.AddEqual($"{tableName}.STATUS", OnayBilgisi);
             builder.AddId($"{tableName}.SALESMANREF", SatisElemaniId);
 
-            // True keeps orders with at least one line fully shipped (AMOUNT = SHIPPEDAMOUNT).
-            // False keeps orders with at least one line still open (AMOUNT > SHIPPEDAMOUNT). One
-            // order can match both.
+            // True keeps orders with no line left open; false keeps orders with at least one line
+            // still open (AMOUNT > SHIPPEDAMOUNT).
             if (Kapandi.HasValue)
             {
                 // The EXISTS subquery links to the outer row through tableName.LOGICALREF, so
                 // tableName must be the alias or name of the order table in the outer query.
-                builder.Add($"EXISTS (SELECT * FROM LG_{firmaNoIfade}_{donemNoIfade}_ORFLINE WHERE ORDFICHEREF = {tableName}.LOGICALREF AND AMOUNT {(Kapandi.Value ? "=" : ">")} SHIPPEDAMOUNT)");
+                builder.Add($"{(Kapandi.Value ? "NOT " : "")}EXISTS (SELECT * FROM LG_{firmaNoIfade}_{donemNoIfade}_ORFLINE WHERE ORDFICHEREF = {tableName}.LOGICALREF AND AMOUNT > SHIPPEDAMOUNT)");
             }
 
             var parameterHelper = new ParameterHelper();

@@ -120,9 +120,9 @@ namespace Logo.Filters
             // the same day with FTIME at or after the given time.
             if (TarihIlk.HasValue)
             {
-                // The date is written as yyyy-MM-dd so SQL Server reads it the same way whatever
-                // the server language.
-                var dateIfade = TarihIlk.Value.ToString("yyyy-MM-dd");
+                // The date is written in the ISO 8601 form yyyy-MM-ddTHH:mm:ss, which SQL Server
+                // reads the same way whatever the login language.
+                var dateIfade = TarihIlk.Value.Date.ToString("s");
                 // ToLogoInt32 packs the time of day into the integer form that FTIME is compared
                 // with.
                 var timeIfade = TarihIlk.Value.TimeOfDay.ToLogoInt32();
@@ -131,7 +131,7 @@ namespace Logo.Filters
 
             if (TarihSon.HasValue)
             {
-                var dateIfade = TarihSon.Value.ToString("yyyy-MM-dd");
+                var dateIfade = TarihSon.Value.Date.ToString("s");
                 var timeIfade = TarihSon.Value.TimeOfDay.ToLogoInt32();
                 // This mirrors the start bound: earlier days, or the same day with FTIME at or
                 // before the given time.

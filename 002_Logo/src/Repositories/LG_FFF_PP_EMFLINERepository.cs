@@ -21,8 +21,9 @@ namespace Logo.Repositories
     /// </summary>
     public List<LG_FFF_PP_EMFLINE> FisIdleriIleBul(List<int> fisIdleri)
     {
-      // An empty list produces "IN ()", which is invalid SQL, and a null list throws; the Ids are
-      // ints, so joining them into the SQL text stays numeric.
+      // An empty list finds no lines, and a null list throws; the Ids are ints, so joining them
+      // into the SQL text stays numeric.
+      if (fisIdleri.Count == 0) return new List<LG_FFF_PP_EMFLINE>();
       return this.From<LG_FFF_PP_EMFLINE>().Where("ACCFICHEREF IN (" + string.Join(",", fisIdleri) + ")").ToList();
     }
 

@@ -60,7 +60,7 @@ namespace Logo.Repositories
         /// </summary>
         public LG_FFF_PP_STFICHE SonEklenenStokFisiniAl(STFICHE_TRCODE? trcode = null)
         {
-            string where = trcode.HasValue ? $"WHERE {nameof(LG_FFF_PP_STFICHE.TRCODE)} = {(short)trcode.Value}" : string.Empty;
+            string where = trcode.HasValue ? $"{nameof(LG_FFF_PP_STFICHE.TRCODE)} = {(short)trcode.Value}" : string.Empty;
             return From<LG_FFF_PP_STFICHE>()
                 .Where(where)
                 .Limit(1)

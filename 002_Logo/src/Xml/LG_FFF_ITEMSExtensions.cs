@@ -25,7 +25,7 @@ namespace Logo.Xml {
                         new XElement("SELVAT", items.SELLVAT),
                         new XElement("RETURNVAT", items.RETURNVAT),
                        new XElement("SELPRVAT", items.SELLPRVAT),
-                        new XElement("RETURNPRVAT", items.RETURNVAT),
+                        new XElement("RETURNPRVAT", items.RETURNPRVAT),
                         new XElement("ADD_TAX_CODE", "")
                         )));
         }

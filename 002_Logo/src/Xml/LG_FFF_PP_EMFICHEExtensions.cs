@@ -34,8 +34,8 @@ namespace Logo.Xml {
                                 new XElement("DEBIT", emfline.DEBIT),
                                 new XElement("CREDIT", emfline.CREDIT),
                                 new XElement("CURR_TRANS", emfline.TRCURR),
-                                new XElement("RC_XRATE", emfline.TRRATE),
-                                new XElement("RC_AMOUNT", emfline.TRNET),
+                                new XElement("RC_XRATE", emfline.REPORTRATE),
+                                new XElement("RC_AMOUNT", emfline.REPORTNET),
                                 new XElement("TC_XRATE", emfline.TRRATE),
                                 new XElement("TC_AMOUNT", emfline.TRNET),
                                 new XElement("CURRSEL_TRANS", emfline.LINEEXCTYP),
@@ -43,7 +43,7 @@ namespace Logo.Xml {
                                 new XElement("MONTH", emfline.MONTH_),
                                 new XElement("YEAR", emfline.YEAR_),
                                 new XElement("DOC_DATE", emfline.DOCDATE?.ToString("dd.MM.yyyy")),
-                                new XElement("GUID", emfiche.GUID)
+                                new XElement("GUID", emfline.GUID)
 
                                             )),
                         new XElement("DOC_DATE", emfiche.DOCDATE.ToString("dd.MM.yyyy")),

@@ -254,7 +254,7 @@ new XElement(xmlns + "DespatchAdvice",
             new XElement(cac + "DespatchLine",
                 new XElement(cbc + "ID", i + 1),
                 new XElement(cbc + "DeliveredQuantity",
-                    new XAttribute("unitCode", "EA"),
+                    new XAttribute("unitCode", stline.UNIT?.GLOBALCODE ?? "EA"),
                     stline.AMOUNT
                 ),
                 new XElement(cac + "Item",

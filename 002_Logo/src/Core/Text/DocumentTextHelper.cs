@@ -50,15 +50,16 @@ namespace Logo.Core.Text
                     // 120-character line at 50 becomes sections of 50, 50 and 20.
                     for (int i = 0; i < line.Length;)
                     {
-                        // The prefix counts characters, not encoded bytes, so with UTF-8 a section
-                        // holding non-ASCII letters takes more bytes than its prefix says.
-                        var section = (byte)Math.Min(line.Length - i, maximumLineLength);
+                        // The prefix counts encoded bytes, so a section is shortened until its bytes
+                        // fit in the one-byte prefix.
+                        var section = Math.Min(line.Length - i, maximumLineLength);
+                        while (encoding.GetByteCount(line.Substring(i, section)) > byte.MaxValue) section--;
+
+                        var sectionBytes = encoding.GetBytes(line.Substring(i, section));
 
                         // A one-byte length prefix comes before each section; nothing marks where
                         // one line ends and the next begins.
-                        stream.WriteByte(section);
-
-                        var sectionBytes = encoding.GetBytes(line.Substring(i, section));
+                        stream.WriteByte((byte)sectionBytes.Length);
                         stream.Write(sectionBytes, 0, sectionBytes.Length);
 
                         i += section;
@@ -94,8 +95,7 @@ namespace Logo.Core.Text
 
             var lines = new List<string>();
 
-            // The reader treats each prefix as a byte count, while the writer records a character
-            // count; the two agree only when every character encodes to one byte.
+            // Each prefix is the byte count of the section that follows it.
             for (int i = 0; i < data.Length;)
             {
                 var line = data[i++];
