@@ -36,15 +36,19 @@ namespace RMESNG.Tests
         public void DepartmentOperatorsAreFoundByCardCodeAndByPassword()
         {
             _api.Rmes(@"
-INSERT INTO BOLUM (ID, ACK, KARTKODU, PAROLA, AKTIF) VALUES (12, 'Boya', 'B-12', 'p12', 1);
+INSERT INTO BOLUM (ID, ACK, KARTKODU, PAROLA, AKTIF) VALUES (12, 'Boya', 'B-12', 'p12', 1), (13, 'Bos', 'B-13', 'p13', 1);
 INSERT INTO OPERATOR (NO, OPERATOR, KARTKODU, PAROLA, AKTIF) VALUES (121, 'Can', 'O-121', 'o121', 'E'), (122, 'Ece', 'O-122', 'o122', 'E'), (123, 'Baska', 'O-123', 'o123', 'E');
-INSERT INTO BOLUMOPERATOR (BOLUMID, OPRTID) VALUES (12, 121), (12, 122);");
+INSERT INTO BOLUMOPERATOR (BOLUMID, OPRTID) VALUES (12, 121), (12, 122), (12, 129);");
 
             foreach (var url in new[] { "/api/bolum/operator/kartkodu/B-12", "/api/bolum/operator/parola/p12" })
             {
                 var operatorler = _api.Get(url, _token).EnumerateArray().Select(x => x.GetProperty("ad").GetString()).OrderBy(x => x);
                 Assert.Equal(new[] { "Can", "Ece" }, operatorler);
             }
+
+            // A department without operators has an empty list.
+            Assert.Empty(_api.Get("/api/bolum/operator/kartkodu/B-13", _token).EnumerateArray());
+            Assert.Empty(_api.Get("/api/bolum/operator/parola/p13", _token).EnumerateArray());
         }
 
         [Fact]

@@ -31,9 +31,9 @@ namespace R_MES.NG.Data.ADO.Repositories.RMES
 
         public Uretim FisNoIleBul(string uretimNo)
         {
-            // An empty or whitespace number is not rejected but adds no filter in FiltreIleBul, so
-            // FirstOrDefault then returns an arbitrary order.
+            // An empty or whitespace number matches no order.
             if (uretimNo == null) throw new ArgumentNullException(nameof(uretimNo));
+            if (string.IsNullOrWhiteSpace(uretimNo)) return null;
 
             return FiltreIleBul(new UretimOptions
             {
