@@ -4,7 +4,7 @@ using System;
 namespace R_MES.NG.Models.ERP.Filter
 {
     /// <summary>
-    /// Movement filter; type uses the production-side serial/lot type, not the accounting one.
+    /// Movement filter; type uses the accounting serial/lot type, not the production-side one.
     /// </summary>
     public class SeriLotHareketiOptions
     {
