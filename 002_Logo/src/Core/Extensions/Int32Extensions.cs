@@ -6,10 +6,10 @@ namespace Logo.Core.Extensions
     {
         public static TimeSpan ToLogoTime(this Int32 time)
         {
-            int days = time / 16777216;
-            int hours = (time % 16777216 / 65536);
-            int minutes = (time % 16777216 % 65536 / 256);
-            return new TimeSpan(days, hours, minutes);
+            int hours = time / 16777216;
+            int minutes = (time % 16777216 / 65536);
+            int seconds = (time % 16777216 % 65536 / 256);
+            return new TimeSpan(hours, minutes, seconds);
         }
     }
 }
