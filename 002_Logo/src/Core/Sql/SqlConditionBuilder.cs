@@ -15,57 +15,57 @@ namespace Logo.Core.Sql
             _conditions.Add(condition);
         }
 
-        public void AddEqualInvert(string column, bool? param1)
+        public void AddEqualInvert(string column, bool? value)
         {
-            if (!param1.HasValue)
+            if (!value.HasValue)
             {
                 return;
             }
 
-            int value = param1.Value ? 0 : 1;
+            int bit = value.Value ? 0 : 1;
+            _conditions.Add($"{column} = {bit}");
+        }
+
+        public void AddEqual(string column, bool? value)
+        {
+            if (!value.HasValue)
+            {
+                return;
+            }
+
+            int bit = value.Value ? 1 : 0;
+            _conditions.Add($"{column} = {bit}");
+        }
+
+        public void AddEqual(string column, short? value)
+        {
+            if (!value.HasValue)
+            {
+                return;
+            }
+
             _conditions.Add($"{column} = {value}");
         }
 
-        public void AddEqual(string column, bool? param1)
+        public void AddEqual(string column, int? value)
         {
-            if (!param1.HasValue)
+            if (!value.HasValue)
             {
                 return;
             }
 
-            int value = param1.Value ? 1 : 0;
             _conditions.Add($"{column} = {value}");
         }
 
-        public void AddEqual(string column, short? param1)
+        public void AddEqual(string column, Enum value)
         {
-            if (!param1.HasValue)
+            if (value == null)
             {
                 return;
             }
 
-            _conditions.Add($"{column} = {param1}");
-        }
-
-        public void AddEqual(string column, int? param1)
-        {
-            if (!param1.HasValue)
-            {
-                return;
-            }
-
-            _conditions.Add($"{column} = {param1}");
-        }
-
-        public void AddEqual(string column, Enum param1)
-        {
-            if (param1 == null)
-            {
-                return;
-            }
-
-            long value = Convert.ToInt64(param1);
-            _conditions.Add($"{column} = {value}");
+            long number = Convert.ToInt64(value);
+            _conditions.Add($"{column} = {number}");
         }
 
         public void AddId(string column, int? id)
@@ -78,15 +78,15 @@ namespace Logo.Core.Sql
             _conditions.Add($"{column} = {id}");
         }
 
-        public void AddGreaterOrEqual(string column, double? param1)
+        public void AddGreaterOrEqual(string column, double? value)
         {
-            if (!param1.HasValue)
+            if (!value.HasValue)
             {
                 return;
             }
 
-            string value = param1.Value.ToString("F12", CultureInfo.InvariantCulture).TrimEnd('0').TrimEnd('.');
-            _conditions.Add(column + " >= " + value);
+            string number = value.Value.ToString("F12", CultureInfo.InvariantCulture).TrimEnd('0').TrimEnd('.');
+            _conditions.Add(column + " >= " + number);
         }
 
         public void AddLike(string column, string value)
@@ -111,14 +111,14 @@ namespace Logo.Core.Sql
             _conditions.Add(column + " >= '" + value + "'");
         }
 
-        public void AddMin(string column, DateTime? param1)
+        public void AddMin(string column, DateTime? value)
         {
-            if (!param1.HasValue)
+            if (!value.HasValue)
             {
                 return;
             }
 
-            _conditions.Add(column + " >= '" + param1.Value.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ssZ") + "'");
+            _conditions.Add(column + " >= '" + value.Value.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ssZ") + "'");
         }
 
         public void AddMax(string column, string value)
@@ -132,14 +132,14 @@ namespace Logo.Core.Sql
             _conditions.Add(column + " <= '" + value + "'");
         }
 
-        public void AddMax(string column, DateTime? param1)
+        public void AddMax(string column, DateTime? value)
         {
-            if (!param1.HasValue)
+            if (!value.HasValue)
             {
                 return;
             }
 
-            _conditions.Add(column + " <= '" + param1.Value.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ssZ") + "'");
+            _conditions.Add(column + " <= '" + value.Value.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ssZ") + "'");
         }
 
         public void AddIn(string column, IEnumerable<short> values)
