@@ -27,17 +27,17 @@ namespace Logo.Core.Sql
             }
 
             string[] columnNames = columns.Select(x => x.ColumnName).ToArray();
-            string[] paramterNames = columns.Select(x => x.ParameterName).ToArray();
+            string[] parameterNames = columns.Select(x => x.ParameterName).ToArray();
 
             if (defaultValues != null)
             {
                 var missingDefaultValues = defaultValues.Where(x => !columnNames.Any(y => y == x.ColumnName)).ToArray();
                 columnNames = columnNames.Concat(missingDefaultValues.Select(x => x.ColumnName)).ToArray();
-                paramterNames = paramterNames.Concat(missingDefaultValues.Select(x => x.DefaultValue)).ToArray();
+                parameterNames = parameterNames.Concat(missingDefaultValues.Select(x => x.DefaultValue)).ToArray();
             }
 
             string columnNamesCsv = string.Join(", ", columnNames);
-            string parameterNamesCsv = string.Join(", ", paramterNames);
+            string parameterNamesCsv = string.Join(", ", parameterNames);
 
             if (identityColumn == null)
             {
