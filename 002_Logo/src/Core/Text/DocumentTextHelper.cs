@@ -19,7 +19,7 @@ namespace Logo.Core.Text
         {
             // A length of 0 is refused because each section's length must fit in one byte and must
             // be at least 1.
-            Check.Range(maximumLineLength, nameof(maximumLineLength), (byte)1, byte.MaxValue);
+            Check.Range(maximumLineLength, nameof(maximumLineLength), 1, byte.MaxValue);
 
             return GetBytes(data, Environment.NewLine.ToCharArray(), Encoding.UTF8, maximumLineLength);
         }
@@ -36,7 +36,7 @@ namespace Logo.Core.Text
             Check.NotNull(data, nameof(data));
             Check.NotNull(newLineChars, nameof(newLineChars));
             Check.NotNull(encoding, nameof(encoding));
-            Check.Range(maximumLineLength, nameof(maximumLineLength), (byte)1, byte.MaxValue);
+            Check.Range(maximumLineLength, nameof(maximumLineLength), 1, byte.MaxValue);
 
             // Empty lines are dropped, so blank lines do not survive a round trip through GetBytes
             // and GetString.
@@ -98,18 +98,18 @@ namespace Logo.Core.Text
             // Each prefix is the byte count of the section that follows it.
             for (int i = 0; i < data.Length;)
             {
-                var line = data[i++];
+                var length = data[i++];
 
                 // A zero prefix is skipped as an empty section.
-                if (line != 0)
+                if (length != 0)
                 {
-                    var section = new byte[line];
+                    var section = new byte[length];
                     // A prefix pointing past the end of the data makes Array.Copy throw.
-                    Array.Copy(data, i, section, 0, line);
+                    Array.Copy(data, i, section, 0, length);
 
                     lines.Add(encoding.GetString(section));
 
-                    i += line;
+                    i += length;
                 }
             }
 

@@ -17,14 +17,14 @@ namespace Logo.Core.Text
 
             // These characters wrap around to the start of their range and carry into the next
             // position to the left.
-            var map1 = new Dictionary<char, char>
+            var wrapAround = new Dictionary<char, char>
             {
                 { 'Z', 'A' },
                 { 'z', 'a' },
                 { '9', '0' }
             };
 
-            var map2 = new Dictionary<char, char>
+            var turkishNext = new Dictionary<char, char>
             {
                 { 'Ç', 'D' },
                 { 'Ğ', 'H' },
@@ -41,7 +41,7 @@ namespace Logo.Core.Text
                 { 'ü', 'v' }
             };
 
-            var increment = false;
+            var incremented = false;
             var incrementText = string.Empty;
 
             // The text is walked from right to left. Once one character has been bumped, every
@@ -50,27 +50,27 @@ namespace Logo.Core.Text
             {
                 var ch = text[i];
 
-                if (increment)
+                if (incremented)
                 {
                     incrementText = $"{ch}{incrementText}";
                 }
-                else if (map1.ContainsKey(ch))
+                else if (wrapAround.ContainsKey(ch))
                 {
                     // Wrapping sets no increment flag, so the carry moves on to the left. "A9"
                     // becomes "B0", and "ZZ" becomes "AA" with no extra digit added.
-                    incrementText = $"{map1[ch]}{incrementText}";
+                    incrementText = $"{wrapAround[ch]}{incrementText}";
                 }
-                else if (map2.ContainsKey(ch))
+                else if (turkishNext.ContainsKey(ch))
                 {
-                    incrementText = $"{map2[ch]}{incrementText}";
-                    increment = true;
+                    incrementText = $"{turkishNext[ch]}{incrementText}";
+                    incremented = true;
                 }
                 else
                 {
                     // Any other character moves to the next code point, so '8' becomes '9' and 'C'
                     // becomes 'D'.
                     incrementText = $"{(char)(ch + 1)}{incrementText}";
-                    increment = true;
+                    incremented = true;
                 }
             }
 
