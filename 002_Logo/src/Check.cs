@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using Logo.Core;
 
 namespace Logo {
 
@@ -35,7 +36,7 @@ namespace Logo {
         /// SqlFirmNo.
         /// </summary>
         public static void FirmNo(short firmNo, string paramName) {
-            if (firmNo < 1 || firmNo > 999) {
+            if (firmNo < Constants.MIN_FIRM_NUMBER || firmNo > Constants.MAX_FIRM_NUMBER) {
                 throw new ArgumentOutOfRangeException(paramName);
             }
         }
@@ -45,7 +46,7 @@ namespace Logo {
         /// SqlPeriodNo.
         /// </summary>
         public static void PeriodNo(short periodNo, string paramName) {
-            if (periodNo < 1 || periodNo > 99) {
+            if (periodNo < Constants.MIN_PERIOD_NUMBER || periodNo > Constants.MAX_PERIOD_NUMBER) {
                 throw new ArgumentOutOfRangeException(paramName);
             }
         }
