@@ -170,13 +170,13 @@ namespace Logo.Filters
             if (BorcMuhasebeHesaplari.Any())
             {
                 builder.Add($"(" +
-                    string.Join(" OR ", BorcMuhasebeHesaplari.Select(x => MuhasebeHesabiKosul(firmaNo, donemNo, x, (short)0))) + ")");
+                    string.Join(" OR ", BorcMuhasebeHesaplari.Select(x => MuhasebeHesabiKosul(firmaNo, donemNo, x, 0))) + ")");
             }
 
             if (AlacakMuhasebeHesaplari.Any())
             {
                 builder.Add($"(" +
-                    string.Join(" OR ", AlacakMuhasebeHesaplari.Select(x => MuhasebeHesabiKosul(firmaNo, donemNo, x, (short)1))) + ")");
+                    string.Join(" OR ", AlacakMuhasebeHesaplari.Select(x => MuhasebeHesabiKosul(firmaNo, donemNo, x, 1))) + ")");
             }
 
             return builder;
