@@ -72,10 +72,10 @@ namespace Logo.Repositories
         public LG_FFF_PP_INVOICE SonEklenenKagitFaturayiAl(INVOICE_TRCODE trcode)
         {
             Check.EnumDefined(trcode, nameof(trcode));
-            Dictionary<string, object> paramaters = new Dictionary<string, object> { { "@TRCODE", trcode } };
+            Dictionary<string, object> parameters = new Dictionary<string, object> { { "@TRCODE", trcode } };
             return From<LG_FFF_PP_INVOICE>()
                 .Where($"{nameof(LG_FFF_PP_INVOICE.EINVOICE)} = 0 AND " +
-                       $"{nameof(LG_FFF_PP_INVOICE.TRCODE)} = @TRCODE", paramaters)
+                       $"{nameof(LG_FFF_PP_INVOICE.TRCODE)} = @TRCODE", parameters)
                 .Limit(1)
                 .OrderBy($"{nameof(LG_FFF_PP_INVOICE.FICHENO)} DESC")
                 .FirstOrDefault();

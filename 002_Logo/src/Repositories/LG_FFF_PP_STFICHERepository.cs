@@ -158,8 +158,8 @@ DELETE FROM {TableName<LG_FFF_PP_SLTRANS>()} WHERE {nameof(LG_FFF_PP_SLTRANS.STF
             }
 
             // The header row is deleted last, after all its children.
-            string deleteStfcheSql = Invariant($"DELETE FROM {TableName<LG_FFF_PP_STFICHE>()} WHERE LOGICALREF = {logicalref}");
-            Database.ExecuteNonQuery(deleteStfcheSql);
+            string deleteStficheSql = Invariant($"DELETE FROM {TableName<LG_FFF_PP_STFICHE>()} WHERE LOGICALREF = {logicalref}");
+            Database.ExecuteNonQuery(deleteStficheSql);
         }
     }
 }

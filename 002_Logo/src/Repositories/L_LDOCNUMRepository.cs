@@ -133,11 +133,11 @@ namespace Logo.Repositories
             if (numara == null)
                 return;
 
-            var text = new TextHelper();
+            var textHelper = new TextHelper();
 
             // For example, if LASTASGND is "A0009" and IncrementText gives "A0010", then only
             // fisNo "A0010" is saved.
-            if (!string.IsNullOrWhiteSpace(numara.LASTASGND) && fisNo == text.IncrementText(numara.LASTASGND))
+            if (!string.IsNullOrWhiteSpace(numara.LASTASGND) && fisNo == textHelper.IncrementText(numara.LASTASGND))
             {
                 numara.LASTASGND = fisNo;
 
