@@ -40,9 +40,8 @@ namespace Logo.Repositories
         {
             Check.NotNull(kod, nameof(kod));
             var parameters = new Dictionary<string, object> { { "@CODE", kod } };
-            var sql = "CODE = @CODE";
             return From<LG_FFF_PP_SERILOTN>()
-                   .Where(sql, parameters)
+                   .Where("CODE = @CODE", parameters)
                    .ToList();
         }
 
