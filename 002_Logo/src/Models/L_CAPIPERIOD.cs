@@ -53,9 +53,9 @@ namespace Logo.Models {
 		/// with separators taken from the current culture.
 		/// </summary>
 		public override string ToString() {
-			string ftarih = BEGDATE.ToString("dd.MM.yyyy");
-			string ltarih = ENDDATE.ToString("dd.MM.yyyy");
-			return string.Format("{0}: {1} - {2}", NR, ftarih, ltarih);
+			string baslangicTarihi = BEGDATE.ToString("dd.MM.yyyy");
+			string bitisTarihi = ENDDATE.ToString("dd.MM.yyyy");
+			return string.Format("{0}: {1} - {2}", NR, baslangicTarihi, bitisTarihi);
 		}
 	}
 
