@@ -44,7 +44,7 @@ namespace Logo.Models
             }
 
             // ISO-8859-9 is the encoding declared for the import file.
-            var result = new XDocument(
+            return new XDocument(
                 new XDeclaration("1.0", "ISO-8859-9", "no"),
                 new XElement(modul,
                     new XElement("INVOICE",
@@ -83,7 +83,6 @@ namespace Logo.Models
                     )
                 )
             );
-            return result;
         }
     }
 }

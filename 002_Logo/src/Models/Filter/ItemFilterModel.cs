@@ -22,7 +22,7 @@ namespace Logo.Models.Filter
         /// </summary>
         public Query GetQuery()
         {
-            var parameter = new ParameterHelper();
+            var parameterHelper = new ParameterHelper();
             var whereClause = new List<string>();
             var parameters = new List<System.Data.SqlClient.SqlParameter>();
 
@@ -31,33 +31,31 @@ namespace Logo.Models.Filter
                 whereClause.Add("CODE LIKE @code");
                 // The value is passed through EscapeLikeString before it is bound to the LIKE
                 // parameter.
-                parameters.Add(new System.Data.SqlClient.SqlParameter("@code", parameter.EscapeLikeString(Code)));
+                parameters.Add(new System.Data.SqlClient.SqlParameter("@code", parameterHelper.EscapeLikeString(Code)));
             }
 
             if (!String.IsNullOrWhiteSpace(Name))
             {
                 whereClause.Add("NAME LIKE @name");
-                parameters.Add(new System.Data.SqlClient.SqlParameter("@name", parameter.EscapeLikeString(Name)));
+                parameters.Add(new System.Data.SqlClient.SqlParameter("@name", parameterHelper.EscapeLikeString(Name)));
             }
 
             if (!String.IsNullOrWhiteSpace(Name3))
             {
                 whereClause.Add("NAME3 LIKE @name3");
-                parameters.Add(new System.Data.SqlClient.SqlParameter("@name3", parameter.EscapeLikeString(Name3)));
+                parameters.Add(new System.Data.SqlClient.SqlParameter("@name3", parameterHelper.EscapeLikeString(Name3)));
             }
 
             if (!String.IsNullOrWhiteSpace(Name4))
             {
                 whereClause.Add("NAME4 LIKE @name4");
-                parameters.Add(new System.Data.SqlClient.SqlParameter("@name4", parameter.EscapeLikeString(Name4)));
+                parameters.Add(new System.Data.SqlClient.SqlParameter("@name4", parameterHelper.EscapeLikeString(Name4)));
             }
 
-            var query = new Query(
+            return new Query(
                 String.Join(" AND ", whereClause),
                 parameters.ToArray()
             );
-
-            return query;
         }
     }
 }
