@@ -41,7 +41,7 @@ namespace R_MES.NG.Infrastructure.Services.RMES
             if (!Validations.IsValidERPFirmaNo(erpFirmaNo)) throw new ArgumentOutOfRangeException(nameof(erpFirmaNo));
             if (istasyonId <= 0) throw new ArgumentOutOfRangeException(nameof(istasyonId));
 
-            var uretimOperasyonlar = RMESRepositoryContext.UretimOperasyonRepository.IstasyonadakiOperasyonlariAl(erpFirmaNo, istasyonId);
+            var uretimOperasyonlar = RMESRepositoryContext.UretimOperasyonRepository.IstasyondakiOperasyonlariAl(erpFirmaNo, istasyonId);
             // The distinct id lists keep the operation and station lookups to one batch query
             // each, not one per row.
             var operasyonRefleri = uretimOperasyonlar.Select(x => x.OperasyonId).Distinct().ToArray();

@@ -68,7 +68,7 @@ namespace R_MES.NG.Infrastructure.Services.RMES
             if (!Enum.IsDefined(typeof(OperatorHareketiTuru), tur)) throw new ArgumentException($"{tur} türü tanımlı değil");
 
             // A station with no operations yields an empty array, so nothing is recorded.
-            var uretimOperasyonReferanslari = RMESRepositoryContext.UretimOperasyonRepository.IstasyonadakiOperasyonlariAl(erpFirmaNo, istasyonId).Select(x => x.Id).ToArray();
+            var uretimOperasyonReferanslari = RMESRepositoryContext.UretimOperasyonRepository.IstasyondakiOperasyonlariAl(erpFirmaNo, istasyonId).Select(x => x.Id).ToArray();
             OperatorHareketiEkle(operatorReferanslari, uretimOperasyonReferanslari, tur);
         }
     }

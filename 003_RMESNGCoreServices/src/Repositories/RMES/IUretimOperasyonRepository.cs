@@ -7,6 +7,6 @@ namespace R_MES.NG.Core.Repositories.RMES
     {
         UretimOperasyon IdIleBul(int id);
         List<UretimOperasyon> UretimIdIleBul(int uretimId);
-        List<UretimOperasyon> IstasyonadakiOperasyonlariAl(int erpFirmaNo, int istasyonId);
+        List<UretimOperasyon> IstasyondakiOperasyonlariAl(int erpFirmaNo, int istasyonId);
     }
 }

@@ -61,7 +61,7 @@ WHERE URTREF = @uretimId";
         /// Lists operations at a station that are ready to work: not completed or parked, with
         /// their predecessor done, and already started or scheduled to start by now.
         /// </summary>
-        public List<UretimOperasyon> IstasyonadakiOperasyonlariAl(int erpFirmaNo, int istasyonId)
+        public List<UretimOperasyon> IstasyondakiOperasyonlariAl(int erpFirmaNo, int istasyonId)
         {
             if (!Validations.IsValidERPFirmaNo(erpFirmaNo)) throw new ArgumentOutOfRangeException(nameof(erpFirmaNo));
             if (istasyonId <= 0) throw new ArgumentOutOfRangeException(nameof(istasyonId));
