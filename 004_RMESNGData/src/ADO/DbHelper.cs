@@ -138,7 +138,7 @@ namespace R_MES.NG.Data.ADO
                 foreach (SqlParameter parameter in command.Parameters)
                 {
                     var value = (parameter.ParameterName ?? string.Empty).IndexOf("parola", StringComparison.OrdinalIgnoreCase) >= 0
-                        ? (object)"***"
+                        ? "***"
                         : parameter.Value;
 
                     log += $"{Environment.NewLine} -- {parameter.ParameterName}: {value}";
