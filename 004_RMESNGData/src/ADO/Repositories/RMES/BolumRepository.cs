@@ -31,9 +31,7 @@ WHERE KARTKODU = @kartKodu";
 
             var parameter1 = new SqlParameter("@kartKodu", kartKodu);
 
-            var result = (Database.ExecuteList<Bolum>(query, parameter1)).FirstOrDefault();
-
-            return result;
+            return Database.ExecuteList<Bolum>(query, parameter1).FirstOrDefault();
         }
 
         public List<Operator> KartKoduIleBolumdekiOperatorleriBul(string kartKodu)
@@ -58,9 +56,7 @@ WHERE BOLUM.KARTKODU = @kartKodu";
 
             var parameter1 = new SqlParameter("@kartKodu", kartKodu);
 
-            var result = Database.ExecuteList<Operator>(query, parameter1);
-
-            return result;
+            return Database.ExecuteList<Operator>(query, parameter1);
         }
 
         public Bolum ParolaIleBul(string parola)
@@ -80,9 +76,7 @@ WHERE PAROLA = @parola";
 
             var parameter1 = new SqlParameter("@parola", parola);
 
-            var result = (Database.ExecuteList<Bolum>(query, parameter1)).FirstOrDefault();
-
-            return result;
+            return Database.ExecuteList<Bolum>(query, parameter1).FirstOrDefault();
         }
 
         public List<Operator> ParolaIleBolumdekiOperatorleriBul(string parola)
@@ -107,9 +101,7 @@ WHERE BOLUM.PAROLA = @parola";
 
             var parameter1 = new SqlParameter("@parola", parola);
 
-            var result = Database.ExecuteList<Operator>(query, parameter1);
-
-            return result;
+            return Database.ExecuteList<Operator>(query, parameter1);
         }
     }
 }

@@ -31,9 +31,7 @@ WHERE ID = @id";
 
             var parameter1 = new SqlParameter("@id", id);
 
-            var result = (Database.ExecuteList<Istasyon>(query, parameter1)).FirstOrDefault();
-
-            return result;
+            return Database.ExecuteList<Istasyon>(query, parameter1).FirstOrDefault();
         }
 
         public List<Istasyon> ReferanslarIleBul(IEnumerable<int> referanslar)
@@ -58,9 +56,7 @@ WHERE ID = @id";
 FROM IST
 WHERE ID IN (" + String.Join(",", array) + ")";
 
-            var result = Database.ExecuteList<Istasyon>(query);
-
-            return result;
+            return Database.ExecuteList<Istasyon>(query);
         }
     }
 }

@@ -33,9 +33,7 @@ WHERE ID = @id";
 
             var parameter1 = new SqlParameter("@id", id);
 
-            var result = (Database.ExecuteList<Kullanici>(query, parameter1)).FirstOrDefault();
-
-            return result;
+            return Database.ExecuteList<Kullanici>(query, parameter1).FirstOrDefault();
         }
 
         public Kullanici Bul(string ad)
@@ -57,9 +55,7 @@ WHERE KULLANICI = @ad";
 
             var parameter1 = new SqlParameter("@ad", ad);
 
-            var result = (Database.ExecuteList<Kullanici>(query, parameter1)).FirstOrDefault();
-
-            return result;
+            return Database.ExecuteList<Kullanici>(query, parameter1).FirstOrDefault();
         }
 
         public Kullanici Bul(string ad, string parola)
@@ -88,9 +84,7 @@ WHERE KULLANICI = @ad AND
             var parameter1 = new SqlParameter("@ad", ad);
             var parameter2 = new SqlParameter("@parola", parola);
 
-            var result = (Database.ExecuteList<Kullanici>(query, parameter1, parameter2)).FirstOrDefault();
-
-            return result;
+            return Database.ExecuteList<Kullanici>(query, parameter1, parameter2).FirstOrDefault();
         }
 
         public List<int> KullaniciyaTanimliERPFirmaNumaralariniAl(int id)
@@ -108,9 +102,7 @@ WHERE TIP = 1 AND
       FNO <= {999} AND
       REF = {id}";
 
-            var result = Database.ExecuteDataTable(query).Rows.Cast<System.Data.DataRow>().Select(x => (int) x[0]).ToList();
-
-            return result;
+            return Database.ExecuteDataTable(query).Rows.Cast<System.Data.DataRow>().Select(x => (int) x[0]).ToList();
         }
     }
 }

@@ -21,9 +21,7 @@ namespace R_MES.NG.Data.ADO.Repositories.RMES
                 throw new ArgumentOutOfRangeException(nameof(id));
             }
                         
-            var result = ReferansIleBul(new [] {id}).FirstOrDefault();
-
-            return result;
+            return ReferansIleBul(new [] {id}).FirstOrDefault();
         }
 
         public List<Operasyon> ReferansIleBul(IEnumerable<int> referanslar)
@@ -52,9 +50,7 @@ namespace R_MES.NG.Data.ADO.Repositories.RMES
 FROM OPERASYON
 WHERE ID IN (" + String.Join(",", array) + ")";
 
-            var result = Database.ExecuteList<Operasyon>(query);
-
-            return result;
+            return Database.ExecuteList<Operasyon>(query);
         }
     }
 }

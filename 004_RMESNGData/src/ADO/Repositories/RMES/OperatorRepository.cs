@@ -30,9 +30,7 @@ WHERE KARTKODU = @kartKodu";
 
             var parameter1 = new SqlParameter("@kartKodu", kartKodu);
 
-            var result = (Database.ExecuteList<Operator>(query, parameter1)).FirstOrDefault();
-
-            return result;
+            return Database.ExecuteList<Operator>(query, parameter1).FirstOrDefault();
         }
 
         public Operator ParolaIleBul(string parola)
@@ -52,9 +50,7 @@ WHERE PAROLA = @parola";
 
             var parameter1 = new SqlParameter("@parola", parola);
 
-            var result = (Database.ExecuteList<Operator>(query, parameter1)).FirstOrDefault();
-
-            return result;
+            return Database.ExecuteList<Operator>(query, parameter1).FirstOrDefault();
         }
     }
 }

@@ -97,9 +97,7 @@ LEFT JOIN URETIM ON URETIM.ID = SERILOTN.UREF";
                 query += " WHERE " + string.Join(" AND ", whereList);
             }
 
-            var result = Database.ExecuteList<SeriLot>(query, paramList.ToArray());
-
-            return result;
+            return Database.ExecuteList<SeriLot>(query, paramList.ToArray());
         }
     }
 }

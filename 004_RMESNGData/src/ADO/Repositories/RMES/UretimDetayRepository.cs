@@ -35,9 +35,7 @@ namespace R_MES.NG.Data.ADO.Repositories.RMES
 FROM URETIMDETAY
 WHERE URETIMDETAY.ID = {id}";
 
-            var result = (Database.ExecuteList<UretimDetay>(query)).FirstOrDefault();
-
-            return result;
+            return Database.ExecuteList<UretimDetay>(query).FirstOrDefault();
         }
 
         public List<UretimDetay> UretimIdIleBul(int uretimId)
@@ -61,9 +59,7 @@ WHERE URETIMDETAY.ID = {id}";
 FROM URETIMDETAY
 WHERE URETIMDETAY.URREF = {uretimId}";
 
-            var result = (Database.ExecuteList<UretimDetay>(query));
-
-            return result;
+            return Database.ExecuteList<UretimDetay>(query);
         }
     }
 }
