@@ -74,10 +74,10 @@ namespace R_MES.NG.Data.ADO.Repositories.Report
             }
 
             var whereSql = string.Join(" AND ", sqlNodes);
-            // whereString opens a WHERE clause and whereString2 appends to one that exists; each
+            // whereString opens a WHERE clause and andWhereString appends to one that exists; each
             // query must use the one that fits its own SQL.
             var whereString = whereSql.Length > 0 ? " WHERE " + whereSql : string.Empty;
-            var whereString2 = whereSql.Length > 0 ? " AND " + whereSql : string.Empty;
+            var andWhereString = whereSql.Length > 0 ? " AND " + whereSql : string.Empty;
 
             // The same parameter objects are passed to every query below; the number of parameters
             // must match the placeholders present in each SQL text.
@@ -87,13 +87,13 @@ namespace R_MES.NG.Data.ADO.Repositories.Report
 
             // Pending means any status other than 1 and 2, so total equals pending plus started
             // plus completed.
-            var adediBeklemedeSql = $@"SELECT COUNT(1) FROM URETIM WHERE DRM NOT IN (1,2)" + whereString2;
+            var adediBeklemedeSql = $@"SELECT COUNT(1) FROM URETIM WHERE DRM NOT IN (1,2)" + andWhereString;
             result.UretimAdediBeklemede = (int)Database.ExecuteScalar(adediBeklemedeSql, parametersSql);
 
-            var adediBasladiSql = $@"SELECT COUNT(1) FROM URETIM WHERE DRM = 1" + whereString2;
+            var adediBasladiSql = $@"SELECT COUNT(1) FROM URETIM WHERE DRM = 1" + andWhereString;
             result.UretimAdediBasladi = (int)Database.ExecuteScalar(adediBasladiSql, parametersSql);
 
-            var adediTamamlandiSql = $@"SELECT COUNT(1) FROM URETIM WHERE DRM = 2" + whereString2;
+            var adediTamamlandiSql = $@"SELECT COUNT(1) FROM URETIM WHERE DRM = 2" + andWhereString;
             result.UretimAdediTamamlandi = (int)Database.ExecuteScalar(adediTamamlandiSql, parametersSql);
 
             var adediToplamSql = $@"SELECT COUNT(1) FROM URETIM" + whereString;
@@ -130,7 +130,7 @@ LEFT JOIN (
         FROM OPRSHRKT
         LEFT JOIN URETIM ON URETIM.ID = OPRSHRKT.URTREF
         WHERE OPRSHRKT.GECENZAMANTURU = 0
-              {whereString2}
+              {andWhereString}
         GROUP BY OPRSID
     ) OPRSHRKT ON OPRSHRKT.OPRSID = URTROY.OPRSID
 LEFT JOIN OPERASYON ON OPERASYON.ID = URTROY.OPRSID
@@ -166,7 +166,7 @@ LEFT JOIN (
         FROM OPRSHRKT
         LEFT JOIN URETIM ON URETIM.ID = OPRSHRKT.URTREF
         WHERE OPRSHRKT.GECENZAMANTURU = 0
-              {whereString2}
+              {andWhereString}
         GROUP BY ISTID
     ) OPRSHRKT ON OPRSHRKT.ISTID = URTROY.ISTID
 LEFT JOIN IST ON IST.ID = URTROY.ISTID
@@ -193,7 +193,7 @@ FROM (
         LEFT JOIN URETIM ON URETIM.ID = OPRSHRKT.URTREF
         WHERE URETIM.ID IS NOT NULL AND
               OPRSHRKT.GECENZAMANTURU = 0
-              {whereString2}
+              {andWhereString}
     ) OPRSHRKT ON OPRSHRKT.OPRTLST = CONVERT(nvarchar, OPERATOR.NO) OR
                   OPRSHRKT.OPRTLST LIKE CONVERT(nvarchar, OPERATOR.NO) + ',%' OR
                   OPRSHRKT.OPRTLST LIKE '%, ' + CONVERT(nvarchar, OPERATOR.NO) + ',%' OR
@@ -223,7 +223,7 @@ FROM (
           ,SUM(CASE WHEN URETIMMAMUL.CARPAN1 = 0 THEN 0 ELSE URETIMMAMUL.MIKTAR * URETIMMAMUL.CARPAN2 / URETIMMAMUL.CARPAN1 END) AS Miktar
     FROM URETIMMAMUL
     LEFT JOIN URETIM ON URETIM.ID = URETIMMAMUL.UREF
-    WHERE URETIM.DRM = 2{whereString2}
+    WHERE URETIM.DRM = 2{andWhereString}
     GROUP BY URETIMMAMUL.MKOD
 ) URETIMMAMUL
 ORDER BY URETIMMAMUL.Miktar DESC";
@@ -246,7 +246,7 @@ FROM (
     LEFT JOIN URETIM ON URETIM.ID = URETIMDETAY.URREF
     WHERE URETIMDETAY.TUR = 1 AND
           URETIM.DRM = 2
-          {whereString2}
+          {andWhereString}
     GROUP BY URETIMDETAY.KOD
 ) URETIMDETAY
 ORDER BY URETIMDETAY.Miktar DESC";
