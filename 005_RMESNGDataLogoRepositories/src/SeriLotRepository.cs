@@ -42,7 +42,7 @@ namespace R_MES.NG.Data.Logo.Repositories
 
 			// SLTYPE tells a lot from a serial number. Any other type throws
 			// NotImplementedException instead of returning a record.
-			var prepSeriLot = new SeriLot
+			var seriLot = new SeriLot
 			{
 				Id = kayit.LOGICALREF,
 
@@ -57,7 +57,7 @@ namespace R_MES.NG.Data.Logo.Repositories
 				MalzemeId = kayit.ITEMREF,
 			};
 
-			return prepSeriLot;
+			return seriLot;
 		}
 	}
 }

@@ -42,7 +42,7 @@ namespace R_MES.NG.Data.Logo.Repositories
 			
 			// Each ERP slip code maps to the type of the same name. Codes not listed become Diger
 			// rather than throwing.
-			var prepStokFisi = new StokFisi
+			var stokFisi = new StokFisi
 			{
 				Id = kayit.LOGICALREF,
 				Tur = kayit.TRCODE switch
@@ -66,7 +66,7 @@ namespace R_MES.NG.Data.Logo.Repositories
 				Tarih = kayit.DATE_.Date.Add(kayit.FTIME.ToLogoTime()),
 			};
 
-			return prepStokFisi;
+			return stokFisi;
 		}
 	}
 }
