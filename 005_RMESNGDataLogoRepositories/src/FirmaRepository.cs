@@ -38,7 +38,7 @@ namespace R_MES.NG.Data.Logo.Repositories
 									 FirmaNumarasi = donem.FIRMNR,
 									 BaslangicTarihi = donem.BEGDATE,
 									 BitisTarihi = donem.ENDDATE,
-									 Aktif = donem.ACTIVE == (short)0,
+									 Aktif = donem.ACTIVE == 0,
 								}).ToList(),
 						}).ToList();
 
@@ -76,7 +76,7 @@ namespace R_MES.NG.Data.Logo.Repositories
 							FirmaNumarasi = donem.FIRMNR,
 							BaslangicTarihi = donem.BEGDATE,
 							BitisTarihi = donem.ENDDATE,
-							Aktif = donem.ACTIVE == (short)0,
+							Aktif = donem.ACTIVE == 0,
 						}).ToList(),
 			};
 
