@@ -1,3 +1,4 @@
+using Logo.Core;
 using R_MES.NG.Core.Repositories.ERP;
 using R_MES.NG.Models.ERP;
 
@@ -57,12 +58,12 @@ namespace R_MES.NG.Data.Logo.Repositories
 		{
 			// Firm numbers are accepted from 1 to 999 and period numbers from 1 to 99; anything
 			// outside throws before the query.
-			if (firmaNo <= 0 || firmaNo > 999)
+			if (firmaNo <= 0 || firmaNo > Constants.MAX_FIRM_NUMBER)
 			{
 				throw new System.ArgumentOutOfRangeException(nameof(firmaNo));
 			}
 
-			if (donemNo <= 0 || donemNo > 99)
+			if (donemNo <= 0 || donemNo > Constants.MAX_PERIOD_NUMBER)
 			{
 				throw new System.ArgumentOutOfRangeException(nameof(donemNo));
 			}
