@@ -31,7 +31,7 @@ namespace R_MES.NG.Infrastructure.Services.Report
             var model = new List<SeriLotIzlemeReportModel>();
             // Only the firm, code, type and production date range are passed to the MES filter.
             // The slip type flags apply to the ERP part alone.
-            foreach (var data in ServiceContext.RMESServiceContext.SeriLotService.FiltreIleSeriLotBul(new SeriLotOptions
+            foreach (var seriLot in ServiceContext.RMESServiceContext.SeriLotService.FiltreIleSeriLotBul(new SeriLotOptions
             {
                 FirmaNo = firmNo,
                 Kod = options.Kod,
@@ -42,15 +42,15 @@ namespace R_MES.NG.Infrastructure.Services.Report
             {
                 // These three lookups are made per serial/lot row, so a large filter result means
                 // many round trips.
-                var uretim = ServiceContext.RMESServiceContext.UretimService.IdIleUretimBul(data.UretimId);
-                var uretimDetay = ServiceContext.RMESServiceContext.UretimService.IdIleUretimDetayBul(data.UretimId);
-                var uretimMamul = ServiceContext.RMESServiceContext.UretimService.IdIleUretimMamulBul(data.UretimId);
+                var uretim = ServiceContext.RMESServiceContext.UretimService.IdIleUretimBul(seriLot.UretimId);
+                var uretimDetayListesi = ServiceContext.RMESServiceContext.UretimService.IdIleUretimDetayBul(seriLot.UretimId);
+                var uretimMamulListesi = ServiceContext.RMESServiceContext.UretimService.IdIleUretimMamulBul(seriLot.UretimId);
                 var seriLotIzlemeReportModel = new SeriLotIzlemeReportModel
                 {
                     IslemTuru = "Üretim",
                     Kaynak = "Üretim",
-                    Miktar = data.Miktar,
-                    SeriLotNo = data.Kod,
+                    Miktar = seriLot.Miktar,
+                    SeriLotNo = seriLot.Kod,
                     Personeller = string.Empty,
                 };
                 // When no production is found, the row keeps no date. The final sort puts such a
@@ -68,38 +68,38 @@ namespace R_MES.NG.Infrastructure.Services.Report
                 // The serial/lot is tied either to a finished product line (Mamul) or to a detail
                 // line (Sarf or Fire). The tie id is matched against the matching list, and
                 // material fields stay unset when no line matches.
-                switch (data.UretimTanimYeri)
+                switch (seriLot.UretimTanimYeri)
                 {
                     case SeriLotUretimTanimYeri.Mamul:
                         {
-                            var uretimMamul2 = uretimMamul.FirstOrDefault((UretimMamul x) => x.Id == data.UretimTanimId);
-                            if (uretimMamul2 != null)
+                            var uretimMamul = uretimMamulListesi.FirstOrDefault((UretimMamul x) => x.Id == seriLot.UretimTanimId);
+                            if (uretimMamul != null)
                             {
-                                seriLotIzlemeReportModel.MalzemeKodu = uretimMamul2.MalzemeKodu;
-                                seriLotIzlemeReportModel.MalzemeAciklamasi = uretimMamul2.MalzemeAciklamasi;
-                                seriLotIzlemeReportModel.MalzemeAciklamasi2 = uretimMamul2.MalzemeAciklamasi2;
-                                seriLotIzlemeReportModel.MalzemeAciklamasi3 = uretimMamul2.MalzemeAciklamasi3;
-                                seriLotIzlemeReportModel.Birim = uretimMamul2.Birim;
+                                seriLotIzlemeReportModel.MalzemeKodu = uretimMamul.MalzemeKodu;
+                                seriLotIzlemeReportModel.MalzemeAciklamasi = uretimMamul.MalzemeAciklamasi;
+                                seriLotIzlemeReportModel.MalzemeAciklamasi2 = uretimMamul.MalzemeAciklamasi2;
+                                seriLotIzlemeReportModel.MalzemeAciklamasi3 = uretimMamul.MalzemeAciklamasi3;
+                                seriLotIzlemeReportModel.Birim = uretimMamul.Birim;
                                 // An ambarNo of -1 is passed unchanged to the repository stock
                                 // query, here and in every other stock call.
-                                seriLotIzlemeReportModel.StokMiktari = ServiceContext.ERPServiceContext.MalzemeService.StokMiktariniAl(firmNo, periodNo, uretimMamul2.MalzemeId, -1);
-                                seriLotIzlemeReportModel.Ambar = uretimMamul2.Ambar;
+                                seriLotIzlemeReportModel.StokMiktari = ServiceContext.ERPServiceContext.MalzemeService.StokMiktariniAl(firmNo, periodNo, uretimMamul.MalzemeId, -1);
+                                seriLotIzlemeReportModel.Ambar = uretimMamul.Ambar;
                             }
                             break;
                         }
                     case SeriLotUretimTanimYeri.Fire:
                     case SeriLotUretimTanimYeri.Sarf:
                         {
-                            var uretimDetay2 = uretimDetay.FirstOrDefault((UretimDetay x) => x.Id == data.UretimTanimId);
-                            if (uretimDetay2 != null)
+                            var uretimDetay = uretimDetayListesi.FirstOrDefault((UretimDetay x) => x.Id == seriLot.UretimTanimId);
+                            if (uretimDetay != null)
                             {
-                                seriLotIzlemeReportModel.MalzemeKodu = ((uretimDetay2 != null) ? uretimDetay2.Kod : null);
-                                seriLotIzlemeReportModel.MalzemeAciklamasi = ((uretimDetay2 != null) ? uretimDetay2.Aciklama : null);
-                                seriLotIzlemeReportModel.MalzemeAciklamasi2 = ((uretimDetay2 != null) ? uretimDetay2.Aciklama2 : null);
-                                seriLotIzlemeReportModel.MalzemeAciklamasi3 = ((uretimDetay2 != null) ? uretimDetay2.Aciklama3 : null);
-                                seriLotIzlemeReportModel.Birim = ((uretimDetay2 != null) ? uretimDetay2.Birim : null);
-                                seriLotIzlemeReportModel.StokMiktari = ((!(uretimDetay2 == null)) ? ServiceContext.ERPServiceContext.MalzemeService.StokMiktariniAl(firmNo, periodNo, uretimDetay2.Referans, -1) : 0);
-                                seriLotIzlemeReportModel.Ambar = ((uretimDetay2 != null) ? uretimDetay2.Ambar : null);
+                                seriLotIzlemeReportModel.MalzemeKodu = ((uretimDetay != null) ? uretimDetay.Kod : null);
+                                seriLotIzlemeReportModel.MalzemeAciklamasi = ((uretimDetay != null) ? uretimDetay.Aciklama : null);
+                                seriLotIzlemeReportModel.MalzemeAciklamasi2 = ((uretimDetay != null) ? uretimDetay.Aciklama2 : null);
+                                seriLotIzlemeReportModel.MalzemeAciklamasi3 = ((uretimDetay != null) ? uretimDetay.Aciklama3 : null);
+                                seriLotIzlemeReportModel.Birim = ((uretimDetay != null) ? uretimDetay.Birim : null);
+                                seriLotIzlemeReportModel.StokMiktari = ((!(uretimDetay == null)) ? ServiceContext.ERPServiceContext.MalzemeService.StokMiktariniAl(firmNo, periodNo, uretimDetay.Referans, -1) : 0);
+                                seriLotIzlemeReportModel.Ambar = ((uretimDetay != null) ? uretimDetay.Ambar : null);
                             }
                             break;
                         }
@@ -110,7 +110,7 @@ namespace R_MES.NG.Infrastructure.Services.Report
                 // production with no operations then adds no row at all for this serial/lot.
                 if (options.OperasyonlariGoster)
                 {
-                    foreach (var operasyon in ServiceContext.RMESServiceContext.UretimService.IdIleOperasyonBul(data.UretimId))
+                    foreach (var operasyon in ServiceContext.RMESServiceContext.UretimService.IdIleOperasyonBul(seriLot.UretimId))
                     {
                         operasyon.Operasyon = ServiceContext.RMESServiceContext.OperasyonService.ReferansIleOperasyonBul(operasyon.OperasyonId);
                         // A clone is needed because the same base row is edited for each
