@@ -10,10 +10,10 @@ namespace R_MES.NG.UI.Core.Services
 {
     public class APIAuthService
     {
-        public const string JwtCalimNameUserId = "ID";
-        public const string JwtCalimNameUserName = "NAME";
-        public const string JwtCalimNameERPFirmNo = "ERPFIRM";
-        public const string JwtCalimNameERPPeriodNo = "ERPPERIOD";
+        public const string JwtClaimNameUserId = "ID";
+        public const string JwtClaimNameUserName = "NAME";
+        public const string JwtClaimNameERPFirmNo = "ERPFIRM";
+        public const string JwtClaimNameERPPeriodNo = "ERPPERIOD";
 
         public string GenerateToken(int userId, string username, int erpFirmaNo, int erpDonemNo)
         {
@@ -39,10 +39,10 @@ namespace R_MES.NG.UI.Core.Services
             var tokenDescriptor = new SecurityTokenDescriptor
             {
                 Subject = new ClaimsIdentity(new Claim[] {
-                new Claim(JwtCalimNameUserId, userId.ToString()),
-                new Claim(JwtCalimNameUserName, username),
-                new Claim(JwtCalimNameERPFirmNo, erpFirmaNo.ToString()),
-                new Claim(JwtCalimNameERPPeriodNo, erpDonemNo.ToString())
+                new Claim(JwtClaimNameUserId, userId.ToString()),
+                new Claim(JwtClaimNameUserName, username),
+                new Claim(JwtClaimNameERPFirmNo, erpFirmaNo.ToString()),
+                new Claim(JwtClaimNameERPPeriodNo, erpDonemNo.ToString())
             }),
                 Expires = Settings.AUTH_TOKEN_EXPIRES_HOURS != 0 ? DateTime.UtcNow.AddHours(Settings.AUTH_TOKEN_EXPIRES_HOURS) : (DateTime?)null,
                 SigningCredentials = new SigningCredentials(new SymmetricSecurityKey(key), SecurityAlgorithms.HmacSha256Signature)

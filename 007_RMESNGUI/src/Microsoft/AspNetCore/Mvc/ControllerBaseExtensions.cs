@@ -8,20 +8,20 @@ namespace Microsoft.AspNetCore.Mvc
     {
         public static int? UserId(this ControllerBase c)
         {
-            var cn = c.User.FindFirst(APIAuthService.JwtCalimNameUserId);
-            return cn == null ? 0 : int.Parse(cn.Value);
+            var claim = c.User.FindFirst(APIAuthService.JwtClaimNameUserId);
+            return claim == null ? 0 : int.Parse(claim.Value);
         }
 
         public static int UserFirmNumber(this ControllerBase c)
         {
-            var cn = c.User.FindFirst(APIAuthService.JwtCalimNameERPFirmNo);
-            return cn != null ? int.Parse(cn.Value) : 0;
+            var claim = c.User.FindFirst(APIAuthService.JwtClaimNameERPFirmNo);
+            return claim != null ? int.Parse(claim.Value) : 0;
         }
 
         public static int UserPeriodNumber(this ControllerBase c)
         {
-            var cn = c.User.FindFirst(APIAuthService.JwtCalimNameERPPeriodNo);
-            return cn != null ? int.Parse(cn.Value) : 0;
+            var claim = c.User.FindFirst(APIAuthService.JwtClaimNameERPPeriodNo);
+            return claim != null ? int.Parse(claim.Value) : 0;
         }
     }
 }
