@@ -70,28 +70,28 @@ namespace R_MES.NG.UI.Controllers
         [HttpPost("export/xls")]
         public FileResult ExportToExcel(List<SeriLotIzlemeExportExcelRow> list)
         {
-            DataTable _dt = new DataTable();
+            DataTable table = new DataTable();
             // Column names C0 to C12 must match the row property names used below; adding a column
             // needs a change in both places and in SeriLotIzlemeExportExcelRow.
-            _dt.Columns.Add("C0").Caption = "Header 0";
-            _dt.Columns.Add("C1").Caption = "Header 1";
-            _dt.Columns.Add("C2").Caption = "Header 2";
-            _dt.Columns.Add("C3").Caption = "Header 3";
-            _dt.Columns.Add("C4").Caption = "Header 4";
-            _dt.Columns.Add("C5").Caption = "Header 5";
-            _dt.Columns.Add("C6").Caption = "Header 6";
-            _dt.Columns.Add("C7").Caption = "Header 7";
-            _dt.Columns.Add("C8").Caption = "Header 8";
-            _dt.Columns.Add("C9").Caption = "Header 9";
-            _dt.Columns.Add("C10").Caption = "Header 10";
-            _dt.Columns.Add("C11").Caption = "Header 11";
-            _dt.Columns.Add("C12").Caption = "Header 12";
+            table.Columns.Add("C0").Caption = "Header 0";
+            table.Columns.Add("C1").Caption = "Header 1";
+            table.Columns.Add("C2").Caption = "Header 2";
+            table.Columns.Add("C3").Caption = "Header 3";
+            table.Columns.Add("C4").Caption = "Header 4";
+            table.Columns.Add("C5").Caption = "Header 5";
+            table.Columns.Add("C6").Caption = "Header 6";
+            table.Columns.Add("C7").Caption = "Header 7";
+            table.Columns.Add("C8").Caption = "Header 8";
+            table.Columns.Add("C9").Caption = "Header 9";
+            table.Columns.Add("C10").Caption = "Header 10";
+            table.Columns.Add("C11").Caption = "Header 11";
+            table.Columns.Add("C12").Caption = "Header 12";
 
             // An empty list still produces a file with the thirteen header columns and no data
             // rows.
             foreach (var item in list)
             {
-                DataRow row = _dt.NewRow();
+                DataRow row = table.NewRow();
                 row["C0"] = item.C0;
                 row["C1"] = item.C1;
                 row["C2"] = item.C2;
@@ -105,14 +105,14 @@ namespace R_MES.NG.UI.Controllers
                 row["C10"] = item.C10;
                 row["C11"] = item.C11;
                 row["C12"] = item.C12;
-                _dt.Rows.Add(row);
+                table.Rows.Add(row);
             }
 
             var exporter = new Core.Export.DataTableToExcelExporter();
             
             // The XML document is serialised into memory and returned whole, so the full export is
             // held in memory before it is sent.
-            var xDoc = exporter.DataTable2ExcelXML(_dt, null, "dd MMMM yyyy", "UTF8", false);
+            var xDoc = exporter.DataTable2ExcelXML(table, null, "dd MMMM yyyy", "UTF8", false);
             using (MemoryStream fileStream = new MemoryStream())
             {
                 xDoc.Save(fileStream);
