@@ -9,11 +9,11 @@ namespace R_MES.NG.UI.Pages
     [IgnoreAntiforgeryToken]
     public class ErrorModel : PageModel
     {
-        private readonly ILogger<ErrorModel> logger;
+        private readonly ILogger<ErrorModel> _logger;
 
-        public ErrorModel(ILogger<ErrorModel> _logger)
+        public ErrorModel(ILogger<ErrorModel> logger)
         {
-            logger = _logger;
+            _logger = logger;
         }
 
         public string RequestId { get; set; }
