@@ -72,7 +72,7 @@ namespace R_MES.NG.Infrastructure.Services.Report
                 {
                     case SeriLotUretimTanimYeri.Mamul:
                         {
-                            var uretimMamul = uretimMamulListesi.FirstOrDefault((UretimMamul x) => x.Id == seriLot.UretimTanimId);
+                            var uretimMamul = uretimMamulListesi.FirstOrDefault(x => x.Id == seriLot.UretimTanimId);
                             if (uretimMamul != null)
                             {
                                 seriLotIzlemeReportModel.MalzemeKodu = uretimMamul.MalzemeKodu;
@@ -90,16 +90,16 @@ namespace R_MES.NG.Infrastructure.Services.Report
                     case SeriLotUretimTanimYeri.Fire:
                     case SeriLotUretimTanimYeri.Sarf:
                         {
-                            var uretimDetay = uretimDetayListesi.FirstOrDefault((UretimDetay x) => x.Id == seriLot.UretimTanimId);
+                            var uretimDetay = uretimDetayListesi.FirstOrDefault(x => x.Id == seriLot.UretimTanimId);
                             if (uretimDetay != null)
                             {
-                                seriLotIzlemeReportModel.MalzemeKodu = ((uretimDetay != null) ? uretimDetay.Kod : null);
-                                seriLotIzlemeReportModel.MalzemeAciklamasi = ((uretimDetay != null) ? uretimDetay.Aciklama : null);
-                                seriLotIzlemeReportModel.MalzemeAciklamasi2 = ((uretimDetay != null) ? uretimDetay.Aciklama2 : null);
-                                seriLotIzlemeReportModel.MalzemeAciklamasi3 = ((uretimDetay != null) ? uretimDetay.Aciklama3 : null);
-                                seriLotIzlemeReportModel.Birim = ((uretimDetay != null) ? uretimDetay.Birim : null);
-                                seriLotIzlemeReportModel.StokMiktari = ((!(uretimDetay == null)) ? ServiceContext.ERPServiceContext.MalzemeService.StokMiktariniAl(firmNo, periodNo, uretimDetay.Referans, -1) : 0);
-                                seriLotIzlemeReportModel.Ambar = ((uretimDetay != null) ? uretimDetay.Ambar : null);
+                                seriLotIzlemeReportModel.MalzemeKodu = uretimDetay.Kod;
+                                seriLotIzlemeReportModel.MalzemeAciklamasi = uretimDetay.Aciklama;
+                                seriLotIzlemeReportModel.MalzemeAciklamasi2 = uretimDetay.Aciklama2;
+                                seriLotIzlemeReportModel.MalzemeAciklamasi3 = uretimDetay.Aciklama3;
+                                seriLotIzlemeReportModel.Birim = uretimDetay.Birim;
+                                seriLotIzlemeReportModel.StokMiktari = ServiceContext.ERPServiceContext.MalzemeService.StokMiktariniAl(firmNo, periodNo, uretimDetay.Referans, -1);
+                                seriLotIzlemeReportModel.Ambar = uretimDetay.Ambar;
                             }
                             break;
                         }
@@ -221,7 +221,7 @@ namespace R_MES.NG.Infrastructure.Services.Report
                             model.Add(seriLotIzlemeReportModel);
                         }
                     }
-                };
+                }
             }
 
             // Rows are sorted by serial/lot number and then by the parsed date. The format must
