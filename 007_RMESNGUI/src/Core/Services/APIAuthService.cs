@@ -22,8 +22,6 @@ namespace R_MES.NG.UI.Core.Services
                 throw new ArgumentNullException(nameof(username));
             }
 
-            username = username ?? string.Empty;
-
             if (!Validations.IsValidERPFirmaNo(erpFirmaNo))
             {
                 throw new ArgumentOutOfRangeException(nameof(erpFirmaNo));
