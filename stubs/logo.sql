@@ -1,6 +1,6 @@
 -- Stand-in for the ERP's (Logo's) own database schema, for SQLite: only the tables and columns
 -- this project reads, for firm 001 and its period 01 (period tables are LG_<firm>_<period>_X).
--- The columns are the properties of 002_Logo's model classes, which the library's SELECTs list.
+-- The columns are the properties of Logo's model classes, which the library's SELECTs list.
 -- Dates are stored as text 'yyyy-MM-ddTHH:mm:ssZ' (UTC), the form the library's conditions
 -- compare with. LV_001_01_GNTOTST is a view in the ERP; here it is a table.
 
