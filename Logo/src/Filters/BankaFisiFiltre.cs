@@ -5,7 +5,7 @@ using System.Collections.Generic;
 namespace Logo.Filters
 {
     /// <summary>
-    /// Bank voucher filter by ids and an inclusive-looking date range on DATE_.
+    /// Bank voucher filter by ids and an inclusive date range on DATE_.
     /// </summary>
     public class BankaFisiFiltre
     {

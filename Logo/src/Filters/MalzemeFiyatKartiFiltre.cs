@@ -6,8 +6,7 @@ using System.Collections.Generic;
 namespace Logo.Filters
 {
     /// <summary>
-    /// Item price card filter. Each null or empty field adds no condition, judging by how the other
-    /// filters pass optional values.
+    /// Item price card filter. Each null or empty field adds no condition.
     /// </summary>
     public class MalzemeFiyatKartiFiltre
     {

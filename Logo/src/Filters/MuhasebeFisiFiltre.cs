@@ -192,8 +192,7 @@ namespace Logo.Filters
             var firmaNoIfade = firmaNo.ToString().PadLeft(3, '0');
             var donemNoIfade = donemNo.ToString().PadLeft(2, '0');
             var muhasebeKoduIfade = parameterHelper.EscapeString(muhasebeKodu);
-            // The leading space before AND is needed because this text is appended right after the
-            // LIKE pattern.
+            // No space is put before AND: it follows the closing quote of the LIKE pattern directly.
             var signIfade = sign.HasValue ? $"AND SIGN = {sign}" : string.Empty;
 
             // The trailing % makes a code match itself and every account below it, so "120" also

@@ -19,7 +19,7 @@ namespace Logo.Models
 
             // The root element name picks the target module, so each invoice type must map to
             // purchase or sales.
-            string modul = string.Empty;
+            string modul;
             switch (invoice.TRCODE)
             {
                 case INVOICE_TRCODE.AlinanHizmetFaturasi:

@@ -41,10 +41,10 @@ namespace Logo.Repositories
     {
       // The firm number is padded to three digits, so firm 7 turns "LG_FFF_ITEMS" into
       // "LG_007_ITEMS"; LV_FFF views are renamed the same way.
-      var header = this.FirmContext.FirmNumber.ToString().PadLeft(3, '0');
+      var firmNumberText = this.FirmContext.FirmNumber.ToString().PadLeft(3, '0');
       // Only the literal LG_FFF and LV_FFF placeholders are replaced; any other name comes back
       // exactly as the base returns it.
-      return base.TableName<T>().Replace("LG_FFF", "LG_" + header).Replace("LV_FFF", "LV_" + header);
+      return base.TableName<T>().Replace("LG_FFF", "LG_" + firmNumberText).Replace("LV_FFF", "LV_" + firmNumberText);
     }
     #endregion Methods
   }

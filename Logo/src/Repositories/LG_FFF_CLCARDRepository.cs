@@ -67,7 +67,7 @@ namespace Logo.Repositories
     public void Ekle(LG_FFF_CLCARD cariKart)
     {
       Check.NotNull(cariKart, "cariKart");
-      this.Insert<LG_FFF_CLCARD>(cariKart);
+      this.Insert(cariKart);
     }
   }
 }

@@ -25,8 +25,8 @@ namespace Logo.Repositories
     public List<LG_FFF_ITEMS> Bul(MalzemeFiltre filtre)
     {
       Check.NotNull(filtre, "filtre");
-      // Unlike Bul for customers, a null filter throws here, so the ?. never short-circuits.
-      var builder = filtre?.CreateBuilder(this.TableName<LG_FFF_ITEMS>(), this.FirmContext.FirmNumber);
+      // Unlike Bul for customers, a null filter throws here.
+      var builder = filtre.CreateBuilder(this.TableName<LG_FFF_ITEMS>(), this.FirmContext.FirmNumber);
       return this.From<LG_FFF_ITEMS>()
         .Where(builder)
         .OrderBy("CODE")
@@ -40,7 +40,7 @@ namespace Logo.Repositories
     public SayfaListe<LG_FFF_ITEMS> Bul(MalzemeSayfaFiltre filtre)
     {
       Check.NotNull(filtre, "filtre");
-      var builder = filtre?.CreateBuilder(this.TableName<LG_FFF_ITEMS>(), this.FirmContext.FirmNumber);
+      var builder = filtre.CreateBuilder(this.TableName<LG_FFF_ITEMS>(), this.FirmContext.FirmNumber);
       var query = this.From<LG_FFF_ITEMS>()
         .Where(builder)
         .OrderBy("CODE")
@@ -101,7 +101,7 @@ WHERE ITEMS.LOGICALREF > 1 {(string.IsNullOrWhiteSpace(where) ? string.Empty : "
       // The count wraps the unpaged query, so ToplamAdet counts every matching item, not just the
       // current page.
       var totalCountQuery = $"SELECT COUNT(*) FROM ({selectItemsQuery}) I";
-      var selectQuery = string.Empty;
+      string selectQuery;
       // Paging syntax differs by provider; for page 3 with a limit of 50, the offset is (3-1)*50 =
       // 100.
       if (Database.IsSqlServer)

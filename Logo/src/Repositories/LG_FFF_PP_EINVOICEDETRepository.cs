@@ -25,17 +25,17 @@ namespace Logo.Repositories
       return this.From<LG_FFF_PP_EINVOICEDET>().Where($"STFREF = {stfref}").FirstOrDefault();
     }
 
-    public void Ekle(LG_FFF_PP_EINVOICEDET earchivedet)
+    public void Ekle(LG_FFF_PP_EINVOICEDET einvoicedet)
     {
-      Check.NotNull(earchivedet, "earchivedet");
-      this.Insert(earchivedet);
+      Check.NotNull(einvoicedet, "einvoicedet");
+      this.Insert(einvoicedet);
     }
 
-    public int Guncelle(LG_FFF_PP_EINVOICEDET earchivedet)
+    public int Guncelle(LG_FFF_PP_EINVOICEDET einvoicedet)
     {
-      Check.NotNull(earchivedet, "earchivedet");
+      Check.NotNull(einvoicedet, "einvoicedet");
       // Returns the number of updated rows.
-      return this.Update(earchivedet);
+      return this.Update(einvoicedet);
     }
   }
 }

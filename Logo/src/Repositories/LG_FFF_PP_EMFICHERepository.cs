@@ -24,7 +24,7 @@ namespace Logo.Repositories
     public List<LG_FFF_PP_EMFICHE> Bul(MuhasebeFisiFiltre filtre)
     {
       Check.NotNull(filtre, "filtre");
-      // The filter receives the firm and period numbers, presumably so it can name period tables.
+      // The filter receives the firm and period numbers, which name the tables in its subqueries.
       var builder = filtre.CreateBuilder(this.PeriodContext.FirmNumber, this.PeriodContext.PeriodNumber);
       return this.From<LG_FFF_PP_EMFICHE>()
         .Where(builder)
@@ -48,8 +48,8 @@ namespace Logo.Repositories
     public void Sil(int logicalref)
     {
       Check.Reference(logicalref, "logicalref");
-      // Lines are deleted before the header; both statements go out in one batch with no
-      // transaction shown, so a failure partway through can leave the lines deleted.
+      // Lines are deleted before the header; both statements go out in one batch without a
+      // transaction, so a failure partway through can leave the lines deleted.
       var sql = $@"
 DELETE FROM {this.TableName<LG_FFF_PP_EMFLINE>()} WHERE ACCFICHEREF = {logicalref}
 DELETE FROM {this.TableName<LG_FFF_PP_EMFICHE>()} WHERE LOGICALREF = {logicalref}";

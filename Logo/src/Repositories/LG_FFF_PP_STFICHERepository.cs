@@ -38,7 +38,7 @@ namespace Logo.Repositories
 
             if (trcode.HasValue)
             {
-                txtWhere += Invariant($" AND TRCODE = @TRCODE");
+                txtWhere += " AND TRCODE = @TRCODE";
                 parameters.Add("@TRCODE", (short)trcode.Value);
             }
 

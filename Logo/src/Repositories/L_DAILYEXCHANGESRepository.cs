@@ -32,7 +32,7 @@ namespace Logo.Repositories
 
                 var commandText = $"SELECT * FROM LG_EXCHANGE_{firmNo} WHERE EDATE = @Tarih";
 
-                return Database.ExecuteList<L_DAILYEXCHANGES>(commandText, parameters).ToList();
+                return Database.ExecuteList<L_DAILYEXCHANGES>(commandText, parameters);
             }
 
             return From<L_DAILYEXCHANGES>().Where("EDATE = @Tarih", parameters).ToList();

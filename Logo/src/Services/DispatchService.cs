@@ -42,7 +42,7 @@ namespace Logo.Services
 
       // Item lookup is skipped for expense, service and discount lines, since their STOCKREF does
       // not point to an item card.
-      if (stfiche.STLINES != null && (stlinesItem | stlinesUnit))
+      if (stfiche.STLINES != null && (stlinesItem || stlinesUnit))
       {
         foreach (var stline in stfiche.STLINES)
         {

@@ -186,7 +186,7 @@ namespace Logo.Core.Sql
             SelectQuery<T> selectQuery = new SelectQuery<T>();
             Query query = selectQuery.CreateQuery(_tableName);
             string cmdText = query.CommandText;
-            string fullQueryText = string.Empty;
+            string fullQueryText;
             if (_database.IsSqlServer)
             {
                 cmdText = cmdText.Replace("SELECT", "SELECT" + _limit);

@@ -194,8 +194,8 @@ namespace Logo.Core.Sql
                 return;
             }
 
-            var param = value.Value ? 1 : 0;
-            _conditions.Add($"{column} <> {param}");
+            var bit = value.Value ? 1 : 0;
+            _conditions.Add($"{column} <> {bit}");
         }
     }
 }

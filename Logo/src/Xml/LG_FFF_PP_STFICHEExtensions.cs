@@ -8,7 +8,7 @@ namespace Logo.Xml
     /// Builds the two XML forms of a stock dispatch slip: an ERP import document and a UBL despatch
     /// advice.
     /// </summary>
-    public static class LG_FFF_PP_Extensions
+    public static class LG_FFF_PP_STFICHEExtensions
     {
         /// <summary>
         /// Produces one DISPATCH element with DBOP="INS", so the receiving ERP treats the slip as
