@@ -3,8 +3,7 @@ using System.ComponentModel.DataAnnotations;
 namespace R_MES.NG.Models.RMES
 {
     /// <summary>
-    /// Backed by short; each Display name holds the label text, spelled differently from its member
-    /// name.
+    /// Backed by short; each Display name holds the label text shown for the member.
     /// </summary>
     public enum UretimOperasyonDurum : short
     {
