@@ -36,7 +36,7 @@ namespace R_MES.NG.Data.ADO
 
                 using (var command = new SqlCommand(query, connection))
                 {
-                    if (!(parameters == null || parameters.Length == 0))
+                    if (parameters != null && parameters.Length > 0)
                     {
                         command.Parameters.AddRange(parameters);
                     }
@@ -66,7 +66,7 @@ namespace R_MES.NG.Data.ADO
 
                 using (var command = new SqlCommand(query, connection))
                 {
-                    if (!(parameters == null || parameters.Length == 0))
+                    if (parameters != null && parameters.Length > 0)
                     {
                         command.Parameters.AddRange(parameters);
                     }
@@ -96,7 +96,7 @@ namespace R_MES.NG.Data.ADO
 
                 using (var command = new SqlCommand(query, connection))
                 {
-                    if (!(parameters == null || parameters.Length == 0))
+                    if (parameters != null && parameters.Length > 0)
                     {
                         command.Parameters.AddRange(parameters);
                     }
@@ -126,7 +126,7 @@ namespace R_MES.NG.Data.ADO
                 throw new ArgumentNullException(nameof(query));
             }
 
-            return (ExecuteDataTable(query, parameters)).ToList<T>();
+            return ExecuteDataTable(query, parameters).ToList<T>();
         }
 
         private void LogCommand(SqlCommand command)

@@ -64,7 +64,7 @@ WHERE URETIMMAMUL.ID = {id}";
 
         /// <summary>
         /// Returns every finished product of one production order, or an empty list when it has
-        /// none; the id is inlined, so the guard above must stay.
+        /// none; the id is inlined, so the guard below must stay.
         /// </summary>
         public List<UretimMamul> UretimIdIleBul(int uretimId)
         {

@@ -89,36 +89,36 @@ FROM URETIM
             // A null options object, or one with no usable filter, returns every row in URETIM.
             if (options != null)
             {
-                var sqlNode = new List<string>();
+                var sqlNodes = new List<string>();
 
                 if (options.Id != null)
                 {
                     // Numeric filters are inlined into the SQL; the > 0 check silently ignores
                     // zero and negative values rather than throwing.
-                    if (options.Id.Value > 0) sqlNode.Add($"URETIM.ID = {options.Id.Value}");
+                    if (options.Id.Value > 0) sqlNodes.Add($"URETIM.ID = {options.Id.Value}");
                 }
 
                 if (!string.IsNullOrWhiteSpace(options.UretimNo))
                 {
-                    sqlNode.Add("URETIM.UNO = @uretimNo");
+                    sqlNodes.Add("URETIM.UNO = @uretimNo");
                     sqlParameters.Add(new SqlParameter("@uretimNo", options.UretimNo));
                 }
 
                 if (options.AnaUretimId != null)
                 {
-                    if (options.AnaUretimId.Value > 0) sqlNode.Add($"URETIM.ANAURETIMID = {options.AnaUretimId.Value}");
+                    if (options.AnaUretimId.Value > 0) sqlNodes.Add($"URETIM.ANAURETIMID = {options.AnaUretimId.Value}");
                 }
 
                 if (options.ERPFisId != null)
                 {
                     // Matches orders linked to the given ERP slip through the LFREF table.
-                    if (options.ERPFisId.Value > 0) sqlNode.Add($"URETIM.ID IN (SELECT UREF FROM LFREF WHERE LFREF = {options.ERPFisId.Value})");
+                    if (options.ERPFisId.Value > 0) sqlNodes.Add($"URETIM.ID IN (SELECT UREF FROM LFREF WHERE LFREF = {options.ERPFisId.Value})");
                 }
 
-                if (sqlNode.Count > 0)
+                if (sqlNodes.Count > 0)
                 {
                     // Conditions are ANDed, so setting several options narrows the result.
-                    sql += "WHERE " + string.Join(" AND ", sqlNode);
+                    sql += "WHERE " + string.Join(" AND ", sqlNodes);
                 }
             }
 

@@ -81,23 +81,23 @@ namespace R_MES.NG.Data.ADO.Repositories.Report
 
             // The same parameter objects are passed to every query below; the number of parameters
             // must match the placeholders present in each SQL text.
-            var parametersSql = sqlParameters.ToArray();
+            var parameters = sqlParameters.ToArray();
 
             #region Planlanan / Tamamlanan Üretim Adedi
 
             // Pending means any status other than 1 and 2, so total equals pending plus started
             // plus completed.
             var adediBeklemedeSql = $@"SELECT COUNT(1) FROM URETIM WHERE DRM NOT IN (1,2)" + andWhereString;
-            result.UretimAdediBeklemede = (int)Database.ExecuteScalar(adediBeklemedeSql, parametersSql);
+            result.UretimAdediBeklemede = (int)Database.ExecuteScalar(adediBeklemedeSql, parameters);
 
             var adediBasladiSql = $@"SELECT COUNT(1) FROM URETIM WHERE DRM = 1" + andWhereString;
-            result.UretimAdediBasladi = (int)Database.ExecuteScalar(adediBasladiSql, parametersSql);
+            result.UretimAdediBasladi = (int)Database.ExecuteScalar(adediBasladiSql, parameters);
 
             var adediTamamlandiSql = $@"SELECT COUNT(1) FROM URETIM WHERE DRM = 2" + andWhereString;
-            result.UretimAdediTamamlandi = (int)Database.ExecuteScalar(adediTamamlandiSql, parametersSql);
+            result.UretimAdediTamamlandi = (int)Database.ExecuteScalar(adediTamamlandiSql, parameters);
 
             var adediToplamSql = $@"SELECT COUNT(1) FROM URETIM" + whereString;
-            result.UretimAdediToplam = (int)Database.ExecuteScalar(adediToplamSql, parametersSql);
+            result.UretimAdediToplam = (int)Database.ExecuteScalar(adediToplamSql, parameters);
 
             #endregion
 
@@ -136,7 +136,7 @@ LEFT JOIN (
 LEFT JOIN OPERASYON ON OPERASYON.ID = URTROY.OPRSID
 WHERE OPERASYON.ACK IS NOT NULL";
 
-            result.OperasyonToplamSureleri = Database.ExecuteList<PerspektifOperasyonToplamSureReportModel>(operasyonToplamSureSql, parametersSql);
+            result.OperasyonToplamSureleri = Database.ExecuteList<PerspektifOperasyonToplamSureReportModel>(operasyonToplamSureSql, parameters);
 
             #endregion
 
@@ -172,7 +172,7 @@ LEFT JOIN (
 LEFT JOIN IST ON IST.ID = URTROY.ISTID
 WHERE IST.ACK IS NOT NULL";
 
-            result.IstasyonToplamSureleri = Database.ExecuteList<PerspektifIstasyonToplamSureReportModel>(istasyonToplamSureSql, parametersSql);
+            result.IstasyonToplamSureleri = Database.ExecuteList<PerspektifIstasyonToplamSureReportModel>(istasyonToplamSureSql, parameters);
 
             #endregion
 
@@ -205,7 +205,7 @@ FROM (
 ) OPRSHRKT
 LEFT JOIN OPERATOR ON OPERATOR.NO = OPRSHRKT.PersonelId";
 
-            result.PersonelToplamSureleri = Database.ExecuteList<PerspektifPersonelToplamSureReportModel>(personelToplamSureSql, parametersSql);
+            result.PersonelToplamSureleri = Database.ExecuteList<PerspektifPersonelToplamSureReportModel>(personelToplamSureSql, parameters);
 
             #endregion
 
@@ -228,7 +228,7 @@ FROM (
 ) URETIMMAMUL
 ORDER BY URETIMMAMUL.Miktar DESC";
 
-            result.EnCokUretilenMalzemeler = Database.ExecuteList<PerspektifMalzemeMiktarReportModel>(enCokUretilenMalzemelerSql, parametersSql);
+            result.EnCokUretilenMalzemeler = Database.ExecuteList<PerspektifMalzemeMiktarReportModel>(enCokUretilenMalzemelerSql, parameters);
 
             #endregion
 
@@ -251,7 +251,7 @@ FROM (
 ) URETIMDETAY
 ORDER BY URETIMDETAY.Miktar DESC";
 
-            result.EnCokSarfEdilenMalzemeler = Database.ExecuteList<PerspektifMalzemeMiktarReportModel>(enCokSarfEdilenMalzemelerSql, parametersSql);
+            result.EnCokSarfEdilenMalzemeler = Database.ExecuteList<PerspektifMalzemeMiktarReportModel>(enCokSarfEdilenMalzemelerSql, parameters);
 
             #endregion
 

@@ -12,7 +12,7 @@ namespace R_MES.NG.Data.EF.Repositories.RMES
     /// </summary>
     public class EFRepositoryContext : IRMESRepositoryContext, IDisposable
     {
-        private readonly RMESDbContext Context;
+        private readonly RMESDbContext _context;
         /// <summary>
         /// Holds at most one open transaction. It is null when none is open.
         /// </summary>
@@ -37,10 +37,10 @@ namespace R_MES.NG.Data.EF.Repositories.RMES
                 throw new ArgumentNullException(nameof(dbContext));
             }
 
-            Context = dbContext;
+            _context = dbContext;
 
             // Repository
-            this.OperatorHareketiRepository = new OperatorHareketiRepository(Context);
+            this.OperatorHareketiRepository = new OperatorHareketiRepository(_context);
         }
 
         public void BeginTransaction()
@@ -53,7 +53,7 @@ namespace R_MES.NG.Data.EF.Repositories.RMES
 
             // Begins the transaction on the shared context, so later SaveChanges calls from the
             // repositories run inside it.
-            _transaction = Context.Database.BeginTransaction();
+            _transaction = _context.Database.BeginTransaction();
         }
 
         public bool HasTransaction()
@@ -114,7 +114,7 @@ namespace R_MES.NG.Data.EF.Repositories.RMES
                 _transaction = null;
             }
 
-            Context.Dispose();
+            _context.Dispose();
         }
     }
 }
