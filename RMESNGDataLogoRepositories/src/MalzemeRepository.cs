@@ -73,12 +73,10 @@ namespace R_MES.NG.Data.Logo.Repositories
 				throw new System.ArgumentOutOfRangeException(nameof(id));
 			}
 
-			var stokMiktari = this.LogoContext
+			return this.LogoContext
 				.GetFirmContext((short)firmaNo)
 				.ITEMS
 				.StokMiktariniAl((short)donemNo, id, ambarNo);
-
-			return stokMiktari;
 		}
 	}
 }

@@ -36,7 +36,7 @@ namespace R_MES.NG.Data.Logo.Repositories
 			// records of that code, one read per record, and a code with no record finds nothing.
 			var seriLotIdleri = new List<int?> { null };
 
-			if (!(options is null))
+			if (options is not null)
 			{
 				// A null Tur leaves the type unfiltered; a type with no mapping throws
 				// NotImplementedException.
@@ -50,7 +50,7 @@ namespace R_MES.NG.Data.Logo.Repositories
 					};
 				}
 
-				if (!(options.Kod is null))
+				if (options.Kod is not null)
 				{
 					seriLotIdleri = donem.SERILOTN.KodIdIleBul(options.Kod).Select(x => (int?)x.LOGICALREF).ToList();
 				}
