@@ -11,7 +11,7 @@ namespace R_MES.NG.Infrastructure.Services.RMES
     public class SeriLotService : RMESServiceBase, ISeriLotService
     {
         /// <summary>
-        /// The options, including null, go to the repository without being checked.
+        /// The base constructor rejects a null service context or repository context.
         /// </summary>
         public SeriLotService(IServiceContext serviceContext, IRMESRepositoryContext rmesRepositoryContext) : base(serviceContext, rmesRepositoryContext) { }
 

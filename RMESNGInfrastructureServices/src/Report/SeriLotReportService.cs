@@ -129,7 +129,7 @@ namespace R_MES.NG.Infrastructure.Services.Report
 
             // The default (zero) value of the flags enum means no ERP slip types, so the ERP query
             // is skipped entirely.
-            if(options != null && options.FisTurleri != default(SeriLotIzlemeRaporuFisTuru))
+            if(options != null && options.FisTurleri != SeriLotIzlemeRaporuFisTuru.Hicbiri)
             {
                 // Only the slip types listed here can appear in the report. Movements whose slip
                 // type is missing from this map are dropped, whatever flags are set.
@@ -156,7 +156,7 @@ namespace R_MES.NG.Infrastructure.Services.Report
                     {
                         R_MES.NG.Models.RMES.SeriLotTuru.Lot => R_MES.NG.Models.ERP.SeriLotTuru.Lot,
                         R_MES.NG.Models.RMES.SeriLotTuru.Seri => R_MES.NG.Models.ERP.SeriLotTuru.Seri,
-                        null => default(R_MES.NG.Models.ERP.SeriLotTuru?),
+                        null => null,
                         _ => throw new ArgumentOutOfRangeException(nameof(options)),
                     },
                     Kod = options.Kod,
@@ -194,18 +194,18 @@ namespace R_MES.NG.Infrastructure.Services.Report
                                 Miktar = seriLotHareketi.Miktar,
                                 Durum = stokFisi.Tur switch
                                 {
-                                    R_MES.NG.Models.ERP.StokFisiTuru.UretimdenGirisFisi => "Giriş",
-                                    R_MES.NG.Models.ERP.StokFisiTuru.SatinalmaIrsaliyesi => "Giriş",
-                                    R_MES.NG.Models.ERP.StokFisiTuru.SatisIadeIrsaliyesi => "Giriş",
-                                    R_MES.NG.Models.ERP.StokFisiTuru.DevirFisi => "Giriş",
-                                    R_MES.NG.Models.ERP.StokFisiTuru.SayimFazlasiFisi => "Giriş",
-                                    R_MES.NG.Models.ERP.StokFisiTuru.SarfFisi => "Çıkış",
-                                    R_MES.NG.Models.ERP.StokFisiTuru.FireFisi => "Çıkış",
-                                    R_MES.NG.Models.ERP.StokFisiTuru.SatinalmaIadeIrsaliyesi => "Çıkış",
-                                    R_MES.NG.Models.ERP.StokFisiTuru.SatisIrsaliyesi => "Çıkış",
-                                    R_MES.NG.Models.ERP.StokFisiTuru.SayimEksigiFisi => "Çıkış",
-                                    R_MES.NG.Models.ERP.StokFisiTuru.AmbarFisi => "Ambar Fişi",
-                                    R_MES.NG.Models.ERP.StokFisiTuru.Diger => "Giriş",
+                                    StokFisiTuru.UretimdenGirisFisi => "Giriş",
+                                    StokFisiTuru.SatinalmaIrsaliyesi => "Giriş",
+                                    StokFisiTuru.SatisIadeIrsaliyesi => "Giriş",
+                                    StokFisiTuru.DevirFisi => "Giriş",
+                                    StokFisiTuru.SayimFazlasiFisi => "Giriş",
+                                    StokFisiTuru.SarfFisi => "Çıkış",
+                                    StokFisiTuru.FireFisi => "Çıkış",
+                                    StokFisiTuru.SatinalmaIadeIrsaliyesi => "Çıkış",
+                                    StokFisiTuru.SatisIrsaliyesi => "Çıkış",
+                                    StokFisiTuru.SayimEksigiFisi => "Çıkış",
+                                    StokFisiTuru.AmbarFisi => "Ambar Fişi",
+                                    StokFisiTuru.Diger => "Giriş",
                                     _ => "Diğer"
                                 },
                                 SeriLotNo = seriLot.Kod,

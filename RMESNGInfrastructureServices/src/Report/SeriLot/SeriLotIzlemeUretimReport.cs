@@ -57,7 +57,7 @@ namespace R_MES.NG.Infrastructure.Services.Report.SeriLot
                 {
                     // Each row of a line gets the same full serial/lot list, so all of that line's
                     // rows share one list instance.
-                    var filtrelenmisSeriLotlar = _serviceContext.RMESServiceContext.SeriLotService.FiltreIleSeriLotBul(new R_MES.NG.Models.RMES.Filter.SeriLotOptions { MamulId = uretimMamul.Id });
+                    var filtrelenmisSeriLotlar = _serviceContext.RMESServiceContext.SeriLotService.FiltreIleSeriLotBul(new SeriLotOptions { MamulId = uretimMamul.Id });
                     if (filtrelenmisSeriLotlar.Count == 0)
                     {
                         var seriLotIzlemeUretimMamulModel = new SeriLotIzlemeUretimMamulReportModel()
@@ -102,7 +102,7 @@ namespace R_MES.NG.Infrastructure.Services.Report.SeriLot
                 // using SarfId as the filter.
                 foreach (var uretimSarf in uretimSarfListesi)
                 {
-                    var filtrelenmisSeriLotlar = _serviceContext.RMESServiceContext.SeriLotService.FiltreIleSeriLotBul(new R_MES.NG.Models.RMES.Filter.SeriLotOptions { SarfId = uretimSarf.Id });
+                    var filtrelenmisSeriLotlar = _serviceContext.RMESServiceContext.SeriLotService.FiltreIleSeriLotBul(new SeriLotOptions { SarfId = uretimSarf.Id });
                     if (filtrelenmisSeriLotlar.Count == 0)
                     {
                         var seriLotIzlemeUretimSarfModel = new SeriLotIzlemeUretimSarfReportModel()
