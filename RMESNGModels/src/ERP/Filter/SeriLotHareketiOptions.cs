@@ -1,4 +1,3 @@
-using R_MES.NG.Models.RMES;
 using System;
 
 namespace R_MES.NG.Models.ERP.Filter
